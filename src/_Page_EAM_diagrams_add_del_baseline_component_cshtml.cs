@@ -1,0 +1,50 @@
+namespace ASP {
+    
+    public class _Page_EAM_diagrams_add_del_baseline_component_cshtml : System.Web.WebPages.WebPage {
+
+        public _Page_EAM_diagrams_add_del_baseline_component_cshtml () {
+        }
+
+        protected System.Web.HttpApplication ApplicationInstance {
+            get {
+                return this.Context.ApplicationInstance;
+            }
+        }
+
+        public override void Execute() {
+            WebMatrix.Data.Database eA = WebMatrix.Data.Database.Open("EA");
+            
+            
+            if (this.IsPost) {
+
+                if (!System.Web.WebPages.StringExtensions.IsEmpty(this.Request.Form["component"])) {
+
+                    if (eA.QuerySingle("select * from EA_diagrams_components where diagram_id=@0 and component_id=@1", this.Request.QueryString["id"], this.Request.Form["component"]) != null) {
+                        eA.Execute("update EA_diagrams_components set baseline=1 where diagram_id=@0 and component_id=@1", this.Request.QueryString["id"], this.Request.Form["component"]);
+                    } else {
+                        eA.Execute("insert into EA_diagrams_components (diagram_id,component_id,baseline,target) values (@0,@1,1,1)", this.Request.QueryString["id"], this.Request.Form["component"]);
+                    }
+                }
+
+                if (!System.Web.WebPages.StringExtensions.IsEmpty(this.Request.Form["delete_component"])) {
+
+                    if (eA.QueryValue("select target_updated from EA_diagrams_components where id=@0", this.Request.Form["delete_component"]) == false) {
+                        eA.Execute("delete from EA_diagrams_components where id=@0", this.Request.Form["delete_component"]);
+
+                        eA.Execute("delete from EA_diagrams_relations_baseline where diagram_component_id=@0", this.Request.Form["delete_component"]);
+
+                    } else {
+                        eA.Execute("update EA_diagrams_components set baseline=0 where id=@0", this.Request.Form["delete_component"]);
+
+                        eA.Execute("delete from EA_diagrams_relations_baseline where diagram_component_id=@0", this.Request.Form["delete_component"]);
+                    }
+                }
+                eA.Close();
+            }
+
+WriteLiteral("\r\n");
+
+
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace ASP {
+    using System.Data.Common;
+    using System.Web;
+    using System.Web.Helpers;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.WebPages;
+    using System.Web.WebPages.Html;
+    using WebMatrix.Data;
+    
+    
+    public class _Page_EAM_diagrams_empty_cshtml : System.Web.WebPages.WebPage {
+        
+        public _Page_EAM_diagrams_empty_cshtml() {
+        }
+        
+        protected System.Web.HttpApplication ApplicationInstance {
+            get {
+                return this.Context.ApplicationInstance;
+            }
+        }
+        
+        public override void Execute() {
+            
+WriteLiteral("<div");
+
+WriteLiteral(" style=\"width:100%;height:100%;background-color:#dbdbdb;\"");
+
+WriteLiteral("></div>");
+
+        }
+    }
+}
+#pragma warning restore 1591
