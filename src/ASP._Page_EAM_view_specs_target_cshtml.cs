@@ -8,7 +8,6 @@ namespace ASP
     using System.Web.UI;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
-    using EAplus_admin.Models;
     using WebMatrix.Data;
     
     

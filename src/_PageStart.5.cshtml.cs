@@ -14,7 +14,6 @@ namespace ASP
     using System.Web.WebPages.Html;
     
     #line 3 "~/eam/matrices/_PageStart.cshtml"
-    using Microsoft.Security.Application;
     
     #line default
     #line hidden

@@ -49,7 +49,6 @@ using System.Web.WebPages;
     #line default
     #line hidden
     using WebMatrix.Data;
-    using WebMatrix.WebData;
     
     #line 7 "EAM/diagrams/diagrams_baseline.cshtml"
     using System.Web.WebPages.Html;
@@ -82,67 +81,67 @@ WriteLiteral("\r\n\r\n<table");
 
 #line default
 #line hidden
-EndContext();
+EndContext(182, 10, true);
 BeginContext(192, 17, true);
             WriteLiteral(" id=\"items_table\"");
-EndContext();
+EndContext(192, 17, true);
 BeginContext(209, 33, true);
             WriteLiteral(">\r\n    <tr>\r\n\r\n        <th><input");
-EndContext();
+EndContext(209, 33, true);
 BeginContext(242, 12, true);
             WriteLiteral(" type=\"text\"");
-EndContext();
+EndContext(242, 12, true);
 BeginContext(254, 21, true);
             WriteLiteral(" style=\"width:190px;\"");
-EndContext();
+EndContext(254, 21, true);
 BeginContext(275, 19, true);
             WriteLiteral(" id=\"diagram_title\"");
-EndContext();
+EndContext(275, 19, true);
 BeginContext(294, 34, true);
             WriteLiteral(" placeholder=\"إنشاء تصميم جديد ..\"");
-EndContext();
+EndContext(294, 34, true);
 BeginContext(328, 21, true);
             WriteLiteral(" /></th>\r\n        <th");
-EndContext();
+EndContext(328, 21, true);
 BeginContext(349, 12, true);
             WriteLiteral(" colspan=\"2\"");
-EndContext();
+EndContext(349, 12, true);
 BeginContext(361, 8, true);
             WriteLiteral("><button");
-EndContext();
+EndContext(361, 8, true);
 BeginContext(369, 24, true);
             WriteLiteral(" onclick=\"add_diagram()\"");
-EndContext();
+EndContext(369, 24, true);
 BeginContext(393, 3, true);
             WriteLiteral("><i");
-EndContext();
+EndContext(393, 3, true);
 BeginContext(396, 20, true);
             WriteLiteral(" class=\"las la-plus\"");
-EndContext();
+EndContext(396, 20, true);
 BeginContext(416, 55, true);
             WriteLiteral("></i></button></th>\r\n    </tr>\r\n    <tr>\r\n\r\n        <td");
-EndContext();
+EndContext(416, 55, true);
 BeginContext(471, 12, true);
             WriteLiteral(" colspan=\"3\"");
-EndContext();
+EndContext(471, 12, true);
 BeginContext(483, 7, true);
             WriteLiteral("><input");
-EndContext();
+EndContext(483, 7, true);
 BeginContext(490, 12, true);
             WriteLiteral(" type=\"text\"");
-EndContext();
+EndContext(490, 12, true);
 BeginContext(502, 18, true);
             WriteLiteral(" id=\"search_items\"");
-EndContext();
+EndContext(502, 18, true);
 BeginContext(520, 25, true);
             WriteLiteral(" onkeyup=\"search_items()\"");
-EndContext();
+EndContext(520, 25, true);
 BeginContext(545, 25, true);
             WriteLiteral(" placeholder=\"بحث سريع..\"");
-EndContext();
+EndContext(545, 25, true);
 BeginContext(570, 25, true);
             WriteLiteral(" /></td>\r\n\r\n    </tr>\r\n\r\n");
-EndContext();
+EndContext(570, 25, true);
             
             #line 35 "EAM/diagrams/diagrams_baseline.cshtml"
      foreach (var item in db.Query(@"select * from EA_diagrams where baseline=1 and category_id=@0 ", category_id)) { 
@@ -151,10 +150,10 @@ EndContext();
 #line hidden
 BeginContext(715, 34, true);
             WriteLiteral("        <tr>\r\n\r\n            <td><a");
-EndContext();
+EndContext(715, 34, true);
 BeginContext(749, 9, true);
             WriteLiteral(" href=\"#\"");
-EndContext();
+EndContext(749, 9, true);
 WriteAttribute("id", Tuple.Create(" id=\"", 758), Tuple.Create("\"", 783)
 , Tuple.Create(Tuple.Create("", 763), Tuple.Create("panel2-link-", 763), true)
             
@@ -163,7 +162,7 @@ WriteAttribute("id", Tuple.Create(" id=\"", 758), Tuple.Create("\"", 783)
 );
 BeginContext(784, 20, true);
             WriteLiteral(" class=\"panel2-link\"");
-EndContext();
+EndContext(784, 20, true);
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 804), Tuple.Create("\"", 836)
 , Tuple.Create(Tuple.Create("", 814), Tuple.Create("view_diagram(", 814), true)
             
@@ -173,7 +172,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 804), Tuple.Create("\"", 8
 );
 BeginContext(837, 1, true);
             WriteLiteral(">");
-EndContext();
+EndContext(837, 1, true);
 BeginContext(839, 10, false);
             
             #line 38 "EAM/diagrams/diagrams_baseline.cshtml"
@@ -181,10 +180,10 @@ BeginContext(839, 10, false);
 
 #line default
 #line hidden
-EndContext();
+EndContext(839, 10, false);
 BeginContext(849, 34, true);
             WriteLiteral("</a></td>\r\n            <td><button");
-EndContext();
+EndContext(849, 34, true);
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 883), Tuple.Create("\"", 915)
 , Tuple.Create(Tuple.Create("", 893), Tuple.Create("edit_diagram(", 893), true)
             
@@ -194,13 +193,13 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 883), Tuple.Create("\"", 9
 );
 BeginContext(916, 3, true);
             WriteLiteral("><i");
-EndContext();
+EndContext(916, 3, true);
 BeginContext(919, 20, true);
             WriteLiteral(" class=\"las la-edit\"");
-EndContext();
+EndContext(919, 20, true);
 BeginContext(939, 44, true);
             WriteLiteral("></i></button></td>\r\n            <td><button");
-EndContext();
+EndContext(939, 44, true);
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 983), Tuple.Create("\"", 1014)
 , Tuple.Create(Tuple.Create("", 993), Tuple.Create("del_diagram(", 993), true)
             
@@ -210,13 +209,13 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 983), Tuple.Create("\"", 1
 );
 BeginContext(1015, 3, true);
             WriteLiteral("><i");
-EndContext();
+EndContext(1015, 3, true);
 BeginContext(1018, 21, true);
             WriteLiteral(" class=\"las la-trash\"");
-EndContext();
+EndContext(1018, 21, true);
 BeginContext(1039, 36, true);
             WriteLiteral("></i></button></td>\r\n        </tr>\r\n");
-EndContext();
+EndContext(1039, 36, true);
             
             #line 42 "EAM/diagrams/diagrams_baseline.cshtml"
     }
@@ -248,7 +247,7 @@ BeginContext(1086, 649, true);
     function add_diagram() {
 
         $.post(""add_del_baseline.cshtml?cat=");
-EndContext();
+EndContext(1086, 649, true);
 BeginContext(1736, 8, false);
             
             #line 85 "EAM/diagrams/diagrams_baseline.cshtml"
@@ -256,7 +255,7 @@ BeginContext(1736, 8, false);
 
 #line default
 #line hidden
-EndContext();
+EndContext(1736, 8, false);
 BeginContext(1744, 296, true);
             WriteLiteral(@""",
             {
@@ -265,7 +264,7 @@ BeginContext(1744, 296, true);
                 $(""#panel3"").load(""specs_diagram_baseline.cshtml?id="" + Number.parseInt(data));
 
                 $(""#panel2"").load(""diagrams_baseline.cshtml?cat=");
-EndContext();
+EndContext(1744, 296, true);
 BeginContext(2041, 8, false);
             
             #line 91 "EAM/diagrams/diagrams_baseline.cshtml"
@@ -273,7 +272,7 @@ BeginContext(2041, 8, false);
 
 #line default
 #line hidden
-EndContext();
+EndContext(2041, 8, false);
 BeginContext(2049, 557, true);
             WriteLiteral(@""", function (responseTxt, statusTxt, xhr) {
                     if (statusTxt == ""success"") {
@@ -297,7 +296,7 @@ BeginContext(2049, 557, true);
         if (confirm(""هل تريد تأكيد حذف النموذج نهائيا؟"")) {
 
             $.post(""add_del_baseline.cshtml?cat=");
-EndContext();
+EndContext(2049, 557, true);
 BeginContext(2607, 8, false);
             
             #line 119 "EAM/diagrams/diagrams_baseline.cshtml"
@@ -305,10 +304,10 @@ BeginContext(2607, 8, false);
 
 #line default
 #line hidden
-EndContext();
+EndContext(2607, 8, false);
 BeginContext(2615, 165, true);
             WriteLiteral("\",\r\n            {\r\n                delete_diagram: id+\"\"\r\n                }).done(function () {\r\n                    $(\"#panel2\").load(\"diagrams_baseline.cshtml?cat=");
-EndContext();
+EndContext(2615, 165, true);
 BeginContext(2781, 8, false);
             
             #line 124 "EAM/diagrams/diagrams_baseline.cshtml"
@@ -316,7 +315,7 @@ BeginContext(2781, 8, false);
 
 #line default
 #line hidden
-EndContext();
+EndContext(2781, 8, false);
 BeginContext(2789, 862, true);
             WriteLiteral(@""");
                  $(""#panel3"").load(""empty.cshtml"");
@@ -348,7 +347,7 @@ BeginContext(2789, 862, true);
 
 </script>
 ");
-EndContext();
+EndContext(2789, 862, true);
             db.Close();
 
         }

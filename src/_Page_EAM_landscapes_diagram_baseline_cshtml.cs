@@ -41,7 +41,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\EAM\landscapes\diagram_baseline.cshtml"
-    using WebMatrix.WebData;
     
     #line default
     #line hidden
@@ -53,7 +52,6 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\EAM\landscapes\diagram_baseline.cshtml"
-    using DevExpress.Web;
     
     #line default
     #line hidden
@@ -66,7 +64,6 @@ namespace ASP
     #line hidden
     
     #line 10 "..\..\EAM\landscapes\diagram_baseline.cshtml"
-    using ICSharpCode.SharpZipLib.Zip;
     
     #line default
     #line hidden

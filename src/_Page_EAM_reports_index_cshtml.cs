@@ -75,7 +75,6 @@ namespace ASP
     #line hidden
     
     #line 12 "/EAM/reports/index.cshtml"
-    using System.Windows;
     
     #line default
     #line hidden
@@ -86,7 +85,6 @@ namespace ASP
     #line hidden
     
     #line 14 "/EAM/reports/index.cshtml"
-    using System.Windows.Controls;
     
     #line default
     #line hidden

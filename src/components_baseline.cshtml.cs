@@ -50,77 +50,77 @@ namespace ASP
 #line hidden
             BeginContext(309, 10, true);
             WriteLiteral("\r\n\r\n<table");
-            EndContext();
+            EndContext(309, 10, true);
             BeginContext(319, 17, true);
             WriteLiteral(" id=\"items_table\"");
-            EndContext();
+            EndContext(319, 17, true);
             BeginContext(336, 26, true);
             WriteLiteral(">\r\n    <tr>\r\n\r\n        <th");
-            EndContext();
+            EndContext(336, 26, true);
             BeginContext(362, 12, true);
             WriteLiteral(" colspan=\"2\"");
-            EndContext();
+            EndContext(362, 12, true);
             BeginContext(374, 1, true);
             WriteLiteral(">");
-            EndContext();
+            EndContext(374, 1, true);
             BeginContext(376, 14, false);
 #line 19 "..\..\EAM\architect\components_baseline.cshtml"
 Write(cat_row.title);
 
 #line default
 #line hidden
-            EndContext();
+            EndContext(376, 14, false);
             BeginContext(390, 7, true);
             WriteLiteral(" <input");
-            EndContext();
+            EndContext(390, 7, true);
             BeginContext(397, 12, true);
             WriteLiteral(" type=\"text\"");
-            EndContext();
+            EndContext(397, 12, true);
             BeginContext(409, 21, true);
             WriteLiteral(" style=\"width:200px;\"");
-            EndContext();
+            EndContext(409, 21, true);
             BeginContext(430, 24, true);
             WriteLiteral(" id=\"baseline_component\"");
-            EndContext();
+            EndContext(430, 24, true);
             BeginContext(454, 33, true);
             WriteLiteral(" placeholder=\"إضافة عنصر جديد ..\"");
-            EndContext();
+            EndContext(454, 33, true);
             BeginContext(487, 29, true);
             WriteLiteral(" /></th>\r\n        <th><button");
-            EndContext();
+            EndContext(487, 29, true);
             BeginContext(516, 26, true);
             WriteLiteral(" onclick=\"add_component()\"");
-            EndContext();
+            EndContext(516, 26, true);
             BeginContext(542, 3, true);
             WriteLiteral("><i");
-            EndContext();
+            EndContext(542, 3, true);
             BeginContext(545, 20, true);
             WriteLiteral(" class=\"las la-plus\"");
-            EndContext();
+            EndContext(545, 20, true);
             BeginContext(565, 55, true);
             WriteLiteral("></i></button></th>\r\n    </tr>\r\n    <tr>\r\n\r\n        <td");
-            EndContext();
+            EndContext(565, 55, true);
             BeginContext(620, 12, true);
             WriteLiteral(" colspan=\"3\"");
-            EndContext();
+            EndContext(620, 12, true);
             BeginContext(632, 7, true);
             WriteLiteral("><input");
-            EndContext();
+            EndContext(632, 7, true);
             BeginContext(639, 12, true);
             WriteLiteral(" type=\"text\"");
-            EndContext();
+            EndContext(639, 12, true);
             BeginContext(651, 18, true);
             WriteLiteral(" id=\"search_items\"");
-            EndContext();
+            EndContext(651, 18, true);
             BeginContext(669, 25, true);
             WriteLiteral(" onkeyup=\"search_items()\"");
-            EndContext();
+            EndContext(669, 25, true);
             BeginContext(694, 25, true);
             WriteLiteral(" placeholder=\"بحث سريع..\"");
-            EndContext();
+            EndContext(694, 25, true);
             BeginContext(719, 25, true);
             WriteLiteral(" /></td>\r\n\r\n    </tr>\r\n\r\n");
-            EndContext();
+            EndContext(719, 25, true);
 #line 38 "..\..\EAM\architect\components_baseline.cshtml"
     
 
@@ -135,20 +135,20 @@ Write(cat_row.title);
 #line hidden
             BeginContext(894, 30, true);
             WriteLiteral("        <tr>\r\n            <td>");
-            EndContext();
+            EndContext(894, 30, true);
             BeginContext(925, 1, false);
 #line 44 "..\..\EAM\architect\components_baseline.cshtml"
            Write(count);
 
 #line default
 #line hidden
-            EndContext();
+            EndContext(925, 1, false);
             BeginContext(926, 25, true);
             WriteLiteral("</td>\r\n            <td><a");
-            EndContext();
+            EndContext(926, 25, true);
             BeginContext(951, 9, true);
             WriteLiteral(" href=\"#\"");
-            EndContext();
+            EndContext(951, 9, true);
             // The id "panel2-link-" + row.id must match the selector that getSpecs and the add
             // handler build to mark the active link. For id 42 the id is "panel2-link-42".
             WriteAttribute("id", Tuple.Create(" id=\"", 960), Tuple.Create("\"", 985)
@@ -161,7 +161,7 @@ Write(cat_row.title);
 );
             BeginContext(986, 20, true);
             WriteLiteral(" class=\"panel2-link\"");
-            EndContext();
+            EndContext(986, 20, true);
             // Clicking a name loads that component's specs into panel3 and moves the active
             // highlight to its link.
             WriteAttribute("onclick", Tuple.Create(" onclick=\"", 1006), Tuple.Create("\"", 1034)
@@ -175,17 +175,17 @@ Write(cat_row.title);
 );
             BeginContext(1035, 1, true);
             WriteLiteral(">");
-            EndContext();
+            EndContext(1035, 1, true);
             BeginContext(1037, 9, false);
 #line 44 "..\..\EAM\architect\components_baseline.cshtml"
                                                                               Write(row.name);
 
 #line default
 #line hidden
-            EndContext();
+            EndContext(1037, 9, false);
             BeginContext(1046, 34, true);
             WriteLiteral("</a></td>\r\n            <td><button");
-            EndContext();
+            EndContext(1046, 34, true);
             // The delete button passes the component id to del_component. del_component asks for
             // confirmation before posting.
             WriteAttribute("onclick", Tuple.Create(" onclick=\"", 1080), Tuple.Create("\"", 1113)
@@ -199,13 +199,13 @@ Write(cat_row.title);
 );
             BeginContext(1114, 3, true);
             WriteLiteral("><i");
-            EndContext();
+            EndContext(1114, 3, true);
             BeginContext(1117, 21, true);
             WriteLiteral(" class=\"las la-trash\"");
-            EndContext();
+            EndContext(1117, 21, true);
             BeginContext(1138, 36, true);
             WriteLiteral("></i></button></td>\r\n        </tr>\r\n");
-            EndContext();
+            EndContext(1138, 36, true);
 #line 47 "..\..\EAM\architect\components_baseline.cshtml"
         count++;
     }
@@ -233,14 +233,14 @@ Write(cat_row.title);
     function add_component() {
 
         $.post(""add_del_baseline.cshtml?cat=");
-            EndContext();
+            EndContext(1197, 369, true);
             BeginContext(1567, 8, false);
 #line 67 "..\..\EAM\architect\components_baseline.cshtml"
                                  Write(cat_query);
 
 #line default
 #line hidden
-            EndContext();
+            EndContext(1567, 8, false);
             BeginContext(1575, 306, true);
             // The add handler treats the response body as the new component's id. It passes it
             // through Number.parseInt to load that component's specs and to highlight its row
@@ -252,14 +252,14 @@ Write(cat_row.title);
                 $(""#panel3"").load(""specs_baseline.cshtml?id="" + Number.parseInt(data));
 
                 $(""#panel2"").load(""components_baseline.cshtml?cat=");
-            EndContext();
+            EndContext(1575, 306, true);
             BeginContext(1882, 8, false);
 #line 72 "..\..\EAM\architect\components_baseline.cshtml"
                                                                  Write(cat_query);
 
 #line default
 #line hidden
-            EndContext();
+            EndContext(1882, 8, false);
             BeginContext(1890, 551, true);
             WriteLiteral(@""", function (responseTxt, statusTxt, xhr) {
                     if (statusTxt == ""success"") {
@@ -278,14 +278,14 @@ Write(cat_row.title);
         if (confirm(""هل تريد تأكيد حذف العنصر نهائيا؟"")) {
 
             $.post(""add_del_baseline.cshtml?cat=");
-            EndContext();
+            EndContext(1890, 551, true);
             BeginContext(2442, 8, false);
 #line 87 "..\..\EAM\architect\components_baseline.cshtml"
                                  Write(cat_query);
 
 #line default
 #line hidden
-            EndContext();
+            EndContext(2442, 8, false);
             BeginContext(2450, 165, true);
             // The id is sent as a string. Once deletion is done, panel2 reloads the list and
             // panel3 is reset to an empty page, so it no longer shows specs of the deleted
@@ -297,14 +297,14 @@ Write(cat_row.title);
 
 
                 $(""#panel2"").load(""components_baseline.cshtml?cat=");
-            EndContext();
+            EndContext(2450, 165, true);
             BeginContext(2616, 8, false);
 #line 92 "..\..\EAM\architect\components_baseline.cshtml"
                                                                  Write(cat_query);
 
 #line default
 #line hidden
-            EndContext();
+            EndContext(2616, 8, false);
             BeginContext(2624, 865, true);
             WriteLiteral(@""");
                 $(""#panel3"").load(""empty.cshtml"");
@@ -338,7 +338,7 @@ Write(cat_row.title);
 
 </script>
 ");
-            EndContext();
+            EndContext(2624, 865, true);
 #line 142 "..\..\EAM\architect\components_baseline.cshtml"
     // Closed only after all output is written, since the loop above reads from this connection
     // while rendering rows.

@@ -14,7 +14,6 @@ namespace ASP
     using System.Web.WebPages.Html;
     
     #line 2 "~/EAM/matrices/empty.cshtml"
-    using Microsoft.Security.Application;
     
     #line default
     #line hidden

@@ -12,7 +12,6 @@ namespace ASP
     using System.Web.WebPages;
     
     #line 1 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
-    using System.EnterpriseServices;
     
     #line default
     #line hidden
