@@ -36,7 +36,7 @@ namespace ASP
                 case "select":
                 case "multi_select":
                     var chosen = type == "select" ? new[] { value } : value.Split(',');
-                    html.Append("<select " + name + (type == "select" ? "" : " multiple") + "><option value=\"\"></option>");
+                    html.Append("<select " + name + (type == "select" ? "><option value=\"\"></option>" : " multiple>"));
                     foreach (var option in options)
                     {
                         html.Append(Option(option, option, chosen.Contains(option)));

@@ -72,7 +72,7 @@ namespace ASP
 
             try
             {
-                items = System.Json.JsonArray.Parse(data.items);
+                items = System.Json.JsonArray.Parse((string)data.items);
             }
             catch (Exception ex)
             {
@@ -103,23 +103,23 @@ namespace ASP
             {
                 var cat1 = db.QueryValue(
                     "select title from ea_categories where id =@0",
-                    item.cat1);
+                    (int)item.cat1);
 
                 var cat2 = db.QueryValue(
                     "select title from ea_categories where id =@0",
-                    item.cat2);
+                    (int)item.cat2);
 
                 Response.Write(cat1 + "x" + cat2 + "\n");
 
-                int cat_relation = Int32.Parse(item.cat_relation);
+                int cat_relation = Int32.Parse((string)item.cat_relation);
 
 
 
                 var row_components = db.Query(
-					"select id,name from ea_components where category_id=@0", item.cat1);
+					"select id,name from ea_components where category_id=@0", (int)item.cat1);
 				
 				var col_components = db.Query(
-					"select id,name from ea_components where category_id=@0", item.cat2);
+					"select id,name from ea_components where category_id=@0", (int)item.cat2);
 				
 				var exist_relation = db.Query(
 						"select r_id1,r_id2,relation_type from ea_components_relations where ea_components_relations.categories_relation_id=@0",
@@ -135,9 +135,9 @@ namespace ASP
 					foreach(var reli in exist_relation)
 					{
 						if (
-							(""+reli.component_1==""+row.id && ""+reli.component_2==""+col.id)
+							(""+reli.r_id1==""+row.id && ""+reli.r_id2==""+col.id)
 							||
-							(""+reli.component_2==""+row.id && ""+reli.component_1==""+col.id)
+							(""+reli.r_id2==""+row.id && ""+reli.r_id1==""+col.id)
 						)
 						{
 							exist=1;
@@ -150,7 +150,7 @@ namespace ASP
 						{
 							var cki = db.Execute(
 								"update INTO ea_components_relations (r_id1,r_id2,color,value, categories_relation_id)  VALUES (@0,@1,@2,@3,@4)",
-								row.id, col.id,item.color,item.value, cat_relation
+								row.id, col.id,(string)item.color,(string)item.value, cat_relation
 							);
 						}
 					}
@@ -235,7 +235,7 @@ namespace ASP
            
             try
             {
-                items = System.Json.JsonArray.Parse(data.items);
+                items = System.Json.JsonArray.Parse((string)data.items);
             }
             catch (Exception ex)
             {
@@ -264,11 +264,11 @@ namespace ASP
 			// Iterate over each response object
 			foreach (var item in items)
 			{
-				int cat_relation=Int32.Parse(item.cat_relation);
+				int cat_relation=Int32.Parse((string)item.cat_relation);
 				
 				var cki = db.Execute(
 					"INSERT INTO ea_components_relations (component_1,component_2,relation_type,description, categories_relation_id)  VALUES (@0,@1,@2,@3,@4)",
-					item.component1, item.component2,item.title,item.description, cat_relation
+					(int)item.component1, (int)item.component2,(string)item.title,(string)item.description, cat_relation
 				);
 			}
 

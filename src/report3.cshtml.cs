@@ -24,10 +24,10 @@ WriteLiteral(">إحصائيات مستودع البنية المؤسسية</h1>\
   // never get a row.
   foreach (var row in db.Query(@"select ea_categories.id as i, ea_categories.title as t,count(ea_components.id) as c from EA_components inner join ea_categories on ea_components.category_id=ea_categories.id group by ea_categories.id,ea_categories.title ")) {
     
-    int total = db.QueryValue(@"select count(id) from EA_components_specs where component_id in(select id from ea_components where category_id=@0)",row.i);
+    int total = (int)db.QueryValue(@"select count(id) from EA_components_specs where component_id in(select id from ea_components where category_id=@0)",row.i);
     // Only specs whose input_value has a stored length above zero count as filled. Null and empty
     // values are excluded.
-    int count = db.QueryValue(@"select count(id) from EA_components_specs where DataLength(input_value)>0 and component_id in(select id from ea_components where category_id=@0)", row.i);
+    int count = (int)db.QueryValue(@"select count(id) from EA_components_specs where DataLength(input_value)>0 and component_id in(select id from ea_components where category_id=@0)", row.i);
         
     
         // Adding one to both counts keeps the divisor at least 1. A category with no specs
