@@ -18,7 +18,7 @@ namespace EA.Tests
         {
             var client = _site.Client(false);
             var page = client.GetStringAsync("login").Result;
-            var token = System.Text.RegularExpressions.Regex.Match(page, "name=\"__RequestVerificationToken\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+            var token = Data.Token(page);
 
             var refused = client.PostAsync("login", Site.Form("__RequestVerificationToken", token, "user", "")).Result;
             Assert.Equal(HttpStatusCode.OK, refused.StatusCode);

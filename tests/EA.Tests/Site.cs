@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
-using System.Text.RegularExpressions;
 using System.Threading;
 using MySqlConnector;
 using Xunit;
@@ -30,6 +29,10 @@ namespace EA.Tests
         private readonly List<Process> _servers = new List<Process>();
         private readonly string _connection;
         public readonly string Product, Behind;
+        private Browser _browser;
+
+        /// <summary>One headless browser for the tests, started when first asked for.</summary>
+        public Browser Browser => _browser ??= new Browser();
 
         public Site()
         {
@@ -95,6 +98,7 @@ namespace EA.Tests
 
         public void Dispose()
         {
+            _browser?.Dispose();
             foreach (var server in Enumerable.Reverse(_servers))
             {
                 Process.Start("kill", new[] { "-TERM", "--", "-" + server.Id }).WaitForExit();
@@ -114,7 +118,7 @@ namespace EA.Tests
         public HttpClient SignedIn(string user = "tester", bool behindCheck = true)
         {
             var client = Client(behindCheck);
-            var token = Regex.Match(client.GetStringAsync("login").Result, "name=\"__RequestVerificationToken\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+            var token = Data.Token(client.GetStringAsync("login").Result);
             var answer = client.PostAsync("login", Form("__RequestVerificationToken", token, "user", user)).Result;
             Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
             return client;
