@@ -33,6 +33,10 @@ namespace BehindCheck
             public void ProcessRequest(HttpContext context)
             {
                 var path = context.Request.AppRelativeCurrentExecutionFilePath;
+                if (path.EndsWith("/"))
+                {
+                    path += "index";
+                }
                 if (!path.EndsWith(".cshtml"))
                 {
                     path += ".cshtml";

@@ -70,7 +70,7 @@ namespace EA.Tests
         {
             for (var waited = Stopwatch.StartNew(); Eval("!!(" + condition + ")") != "true"; Thread.Sleep(100))
             {
-                if (waited.Elapsed > TimeSpan.FromSeconds(15)) throw new TimeoutException("not met: " + condition);
+                if (waited.Elapsed > TimeSpan.FromSeconds(15)) throw new TimeoutException("not met: " + condition + " at " + Eval("location.href + document.body.innerText.substring(0, 300)"));
             }
         }
 
@@ -78,6 +78,14 @@ namespace EA.Tests
         {
             Send("Page.navigate", new { url });
             WaitFor("document.readyState == 'complete' && location.href == '" + url + "'");
+        }
+
+        /// <summary>Signs in through the site's ~/login page.</summary>
+        public void SignIn(string site, string user)
+        {
+            Open(site + "login");
+            Eval($"(document.querySelector('[name=user]').value = '{user}', document.forms[0].submit())");
+            WaitFor("location.pathname == '/EAM/landscapes/index' && document.readyState == 'complete'");
         }
 
         public void Dispose()
