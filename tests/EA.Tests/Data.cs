@@ -60,6 +60,16 @@ namespace EA.Tests
             return Convert.ToInt32(site.Value("select max(id) from ea_category_inputs where category_id=@0", category));
         }
 
+        /// <summary>Waits for what a page's script sets off to reach the database.</summary>
+        public static void Eventually(Func<bool> condition)
+        {
+            for (int tries = 0; !condition(); tries++)
+            {
+                Assert.True(tries < 100, "not reached in time");
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
         public static string Token(string page)
         {
             return Regex.Match(page, "name=\"__RequestVerificationToken\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
