@@ -168,8 +168,9 @@ namespace EA.Tests
             Assert.Contains("يستضيف", browser.Eval("$('#panel3 h3').text()"));
             browser.Eval($"$('#panel3 :checkbox').first().prop('checked', true).trigger('change')");
             browser.WaitFor($"$('#desc-{relation}-{first}').prop('disabled') == false");
-            browser.Eval($"$('#desc-{relation}-{first}').val('رئيسي').parent().next().find('button').click()");
-            browser.WaitFor($"$('#desc-{relation}-{first}').val() == 'رئيسي'");
+            browser.Eval($"$('#panel3 h3').addClass('sent') && $('#desc-{relation}-{first}').val('رئيسي').parent().next().find('button').click()");
+            browser.WaitFor("$('#panel3 h3').length && !$('#panel3 h3').hasClass('sent')");
+            Assert.Equal("رئيسي", browser.Eval($"$('#desc-{relation}-{first}').val()"));
             Assert.Equal(new object[] { first, "رئيسي", true, 1 }, _site.Rows("select component2,description,status,target from ea_components_relations where component1=@0", component)[0]);
 
             // One chosen in the select replaces the others; an empty choice removes them all.

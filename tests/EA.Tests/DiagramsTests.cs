@@ -63,8 +63,8 @@ namespace EA.Tests
             Assert.Contains(partnerName, browser.Eval("$('#panel3').text()"));
             browser.Eval("$('#panel3 :checkbox').first().click()");
             int diagramComponent = (int)_site.Value("select id from ea_diagrams_components where diagram_id=@0", diagram);
-            Data.Eventually(() => Count("ea_diagrams_relations_baseline", "diagram_component_id=@0", diagramComponent) == 1);
-            Assert.Equal(1L, Count("ea_diagrams_relations_target", "diagram_component_id=@0 and components_relation_id=@1", diagramComponent, relation));
+            Data.Eventually(() => Count("ea_diagrams_relations_target", "diagram_component_id=@0 and components_relation_id=@1", diagramComponent, relation) == 1);
+            Assert.Equal(1L, Count("ea_diagrams_relations_baseline", "diagram_component_id=@0 and components_relation_id=@1", diagramComponent, relation));
 
             browser.Eval($"$('#panel3').load('diagram_baseline.cshtml?id={diagram}')");
             browser.WaitFor("$('#editor .DItem').length == 2");
