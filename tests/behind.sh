@@ -6,9 +6,9 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 copy=$root/.data/behind
 dotnet build "$root/src/EA.csproj"
-dotnet build "$root/tests/BehindCheck/BehindCheck.csproj" -o "$root/.data/behindcheck"
+dotnet build "$root/tests/BehindCheck/BehindCheck.csproj"
 rm -rf "$copy"
 cp -r "$root/src/EAs" "$copy"
-cp "$root/.data/behindcheck/BehindCheck.dll" "$copy/bin/"
+cp "$root/tests/BehindCheck/bin/Debug/net48/BehindCheck.dll" "$copy/bin/"
 sed -i 's|<system.web>|<system.web><httpModules><add name="BehindCheck" type="BehindCheck.BehindCheckModule, BehindCheck" /></httpModules>|' "$copy/web.config"
 SITE=$copy PORT=${PORT:-8081} NO_BUILD=1 exec bash "$root/start.sh"
