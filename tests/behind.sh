@@ -7,7 +7,7 @@ root=$(cd "$(dirname "$0")/.." && pwd)
 copy=$root/.data/behind
 dotnet build "$root/src/EA.csproj"
 dotnet build "$root/tests/BehindCheck/BehindCheck.csproj"
-rm -rf "$copy"
+rm -rf "$copy" && mkdir -p "$root/.data"
 cp -r "$root/src/EAs" "$copy"
 cp "$root/tests/BehindCheck/bin/Debug/net48/BehindCheck.dll" "$copy/bin/"
 sed -i 's|<system.web>|<system.web><httpModules><add name="BehindCheck" type="BehindCheck.BehindCheckModule, BehindCheck" /></httpModules>|' "$copy/web.config"
