@@ -32,7 +32,7 @@ if (!lic.checklic()){Response.Redirect("~/expired");}
             #line hidden
             
             #line 3 "C:\Apps\beltatia\ea\EAM\reports\_PageStart.cshtml"
- if (Request.Cookies["EA_USER"] == null){Response.Redirect("~/login");}
+ if (Session["user"] == null){Response.Redirect("~/login");}
             
             #line default
             #line hidden

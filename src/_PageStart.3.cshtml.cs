@@ -17,7 +17,7 @@ namespace ASP
         public override void Execute()
         {
             if (!lic.checklic()) Response.Redirect("~/expired");
-            if (Request.Cookies["EA_USER"] == null) Response.Redirect("~/login");
+            if (Session["user"] == null) Response.Redirect("~/login");
         }
     }
 }

@@ -21,7 +21,7 @@ namespace ASP {
             #line hidden
             
             #line 8 "..\..\admin\_PageStart.cshtml"
- if (Request.Cookies["EA_USER"]==null) {
+ if (Session["user"] == null) {
     Response.Redirect("~/login"); 
 }
 

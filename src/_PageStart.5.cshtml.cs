@@ -52,7 +52,7 @@ namespace ASP
     if (!lic.checklic())
         Response.Redirect("~/expired");
       
-    if (Request.Cookies["EA_USER"] == null)
+    if (Session["user"] == null)
         Response.Redirect("~/login");
 
 #line default

@@ -33,7 +33,7 @@ if (!lic.checklic())
             #line hidden
             
             #line 3 "C:\Apps\beltatia\ea\EAM\architect\_PageStart.cshtml"
- if (Request.Cookies["EA_USER"] == null){Response.Redirect("~/login");}
+ if (Session["user"] == null){Response.Redirect("~/login");}
             
             #line default
             #line hidden

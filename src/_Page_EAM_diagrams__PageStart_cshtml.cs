@@ -25,7 +25,7 @@ namespace ASP {
             if (!lic.checklic()) {
                 Response.Redirect("~/expired");
             }
-            if (@Request.Cookies["EA_USER"] == null) { 
+            if (Session["user"] == null) { 
                 Response.Redirect("~/login");
             }
         }

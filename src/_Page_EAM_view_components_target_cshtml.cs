@@ -25,6 +25,7 @@ namespace ASP {
         }
         public override void Execute() {
             WebMatrix.Data.Database EAdb = WebMatrix.Data.Database.Open("EA");
+            try {
             
             #line 2 "..\..\EAM\view\components_target.cshtml"
 var cat = Request.QueryString["cat"];
@@ -134,8 +135,8 @@ WriteLiteral("\r\n</table>\r\n\r\n<script>\r\n    function getSpecs(id) {\r\n\r\
 
             
             #line 54 "..\..\EAM\view\components_target.cshtml"
-// The database opened at the start is closed only here, after all output is written.
-EAdb.Close();
+// The database opened at the start is closed here, after all output is written or on an error.
+} finally { EAdb.Close(); }
 
     
     #line default

@@ -17,6 +17,7 @@ public override void Execute() {
 
 	Layout = "_Layout.cshtml";
 	var db = Database.Open("EA");
+	try {
 
 WriteLiteral("\r\n<div");
 
@@ -490,7 +491,7 @@ WriteLiteral(">\r\n\r\n    </div>\r\n</div>\r\n<script>\r\n\r\n    function getC
 ".removeClass(\"active\");\r\n            this.classList.add(\"active\");\r\n        " +
 "});\r\n    }\r\n\r\n</script>\r\n\r\n\r\n\r\n");
 
-	db.Close();
+	} finally { db.Close(); }
 
         }
     }

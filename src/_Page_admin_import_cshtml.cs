@@ -2,6 +2,7 @@ namespace ASP {
     using System;
     using System.Linq;
     using System.Web;
+    using System.Web.Helpers;
     using System.Web.WebPages;
     using WebMatrix.Data;
     
@@ -25,6 +26,7 @@ namespace ASP {
 #line 1 "admin/import.cshtml"
 Layout = "~/_AdminLayout.cshtml";
 var db = Database.Open("EA");
+try {
 // Category 1 is used when no cat query value is given; a non-numeric value makes int.Parse throw.
 int cat = 1;
 if (!Request.QueryString["cat"].IsEmpty())
@@ -33,12 +35,14 @@ if (!Request.QueryString["cat"].IsEmpty())
 }
 var category = db.QuerySingle("select * from EA_categories where id=@0 ", cat);
 if(IsPost && Request.Files["import"].ContentLength > 0){
-     // The temporary file name depends only on the category, so two imports into the same category
-     // at once use the same file.
-     Request.Files["import"].SaveAs(Server.MapPath("~/") + "temp" + cat + ".csv");
+     AntiForgery.Validate();
+     // Each import gets a temporary file of its own, so two imports into the same category at once
+     // do not share one.
+     string temp = Server.MapPath("~/") + "temp" + cat + "-" + Guid.NewGuid().ToString("N") + ".csv";
+     Request.Files["import"].SaveAs(temp);
     // Carriage returns are stripped so CRLF and LF files split the same way. Cells are split on
     // every comma, so a quoted cell containing a comma shifts all later columns.
-    string[] lines = (System.IO.File.ReadAllText(Server.MapPath("~/") + "temp" + cat + ".csv")).Replace("\r","").Split('\n');
+    string[] lines = (System.IO.File.ReadAllText(temp)).Replace("\r","").Split('\n');
     string[] headers = lines[0].Split(',');
     int[] selects = new int[headers.Length];
     // Columns 0 to 2 are code, name and description and have no spec input.
@@ -89,7 +93,7 @@ WriteLiteral("</p>\r\n");
             db.Execute("insert into EA_components_specs (component_id,input_id,input_value,input_value_target) values (@0,@1,@2,@3)",component_id,selects[j],fields[j],fields[j]);
         }
     }
-    System.IO.File.Delete(Server.MapPath("~/") + "temp" + cat + ".csv");
+    System.IO.File.Delete(temp);
 }
 
 #line 29 "admin/import.cshtml"
@@ -189,7 +193,11 @@ WriteLiteral(" method=\"post\"");
 
 WriteLiteral(" enctype=\"multipart/form-data\"");
 
-WriteLiteral(">\r\n        <input");
+WriteLiteral(">\r\n        ");
+
+Write(AntiForgery.GetHtml());
+
+WriteLiteral("\r\n        <input");
 
 WriteLiteral(" type=\"file\"");
 
@@ -203,7 +211,7 @@ WriteLiteral(" />\r\n    </form>\r\n\r\n</div>\r\n    <script>\r\n        functi
 
             
             #line 60 "admin/import.cshtml"
-             db.Close();
+             } finally { db.Close(); }
 
             
             #line default

@@ -44,6 +44,7 @@ namespace ASP
         }
         public override void Execute() {
 WebMatrix.Data.Database db=Database.Open("EA");
+try {
 Layout = "~/_AdminLayout.cshtml";
 // Default category is the lowest id. On an empty EA_categories table this is null, and the insert
 // below would then store a null category_id.
@@ -402,6 +403,7 @@ WriteLiteral(">حذف</button></form></td>\r\n\r\n        </tr>\r\n");
             #line hidden
 WriteLiteral("\r\n\r\n</table>");
 
+} finally { db.Close(); }
         }
     }
 }

@@ -28,6 +28,7 @@ namespace ASP
         public override void Execute()
         {
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
+try {
 if (IsPost&&!Request.Form["component1"].IsEmpty()&&!Request.Form["component2"].IsEmpty())
 {
 	if (Request.Form["action"]=="add")
@@ -61,8 +62,8 @@ if (IsPost&&!Request.Form["component1"].IsEmpty()&&!Request.Form["component2"].I
         db.Execute("delete from EA_components_relations where component2=@0  and categories_relation_id=@1",Request.Form["component2"],Request.Form["cat_rel_id"]);
 	    db.Execute("insert into EA_components_relations (component1,component2,description,status,target,categories_relation_id) values (@0,@1,@2,1,1,@3)",Request.Form["component1"],Request.Form["component2"],"",Request.Form["cat_rel_id"]);
 	}
-	db.Close();
 }
+} finally { db.Close(); }
         }
     }
 }

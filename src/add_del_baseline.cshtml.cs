@@ -28,6 +28,7 @@ namespace ASP
             #line 1 "C:\Apps\beltatia\ea\EAM\architect\add_del_baseline.cshtml"
   
     var db = Database.Open("EA");
+    try {
     string query = "";
     int ret = 0;
     var cat_=Request.QueryString["cat"];
@@ -51,7 +52,6 @@ namespace ASP
             db.Execute("delete from EA_components_specs where component_id=@0",Request.Form["delete_component"]);
             db.Execute("delete from EA_components where id=@0",Request.Form["delete_component"]);
         }
-        db.Close();        
     }
 
             
@@ -65,6 +65,7 @@ Write(ret);
             #line default
             #line hidden
             WriteLiteral("\r\n");
+    } finally { db.Close(); }
         }
     }
 }

@@ -149,7 +149,7 @@ namespace ASP
 						if(exist!=0)
 						{
 							var cki = db.Execute(
-								"update INTO ea_components_relations (r_id1,r_id2,color,value, categories_relation_id)  VALUES (@0,@1,@2,@3,@4)",
+								"update ea_components_relations set color=@2,value=@3 where ((r_id1=@0 and r_id2=@1) or (r_id1=@1 and r_id2=@0)) and categories_relation_id=@4",
 								row.id, col.id,(string)item.color,(string)item.value, cat_relation
 							);
 						}
@@ -158,6 +158,7 @@ namespace ASP
 				
 				Response.Write("all items has been updated");
             }
+            db.Close();
 
            
 
@@ -271,6 +272,7 @@ namespace ASP
 					(int)item.component1, (int)item.component2,(string)item.title,(string)item.description, cat_relation
 				);
 			}
+			db.Close();
 
 			// Signal success to the UI
 			Response.Write(new

@@ -29,6 +29,7 @@ namespace ASP
    
     // Opens the "EA" connection used by both the category lookup and the component query.
     var db = Database.Open("EA");
+    try {
 
     var cat = Request.QueryString["cat"];
    
@@ -65,7 +66,7 @@ namespace ASP
             EndContext(374, 1, true);
             BeginContext(376, 14, false);
 #line 19 "..\..\EAM\architect\components_baseline.cshtml"
-Write(cat_row.title);
+Write(cat_row?.title);
 
 #line default
 #line hidden
@@ -342,7 +343,7 @@ Write(cat_row.title);
 #line 142 "..\..\EAM\architect\components_baseline.cshtml"
     // Closed only after all output is written, since the loop above reads from this connection
     // while rendering rows.
-    db.Close();
+    } finally { db.Close(); }
 
 #line default
 #line hidden

@@ -23,9 +23,10 @@ namespace ASP {
         #line 2 "components_target.cshtml"
         
         public override void Execute() {
-            // The connection stays open for the whole render and is closed only by the final
-            // statement of Execute.
+            // The connection stays open for the whole render and is closed by the finally at the
+            // end of Execute.
             WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
+            try {
             
             // This can be null when the query string has no "cat". Both queries pass it as a
             // parameter, and every URL built from it below goes through Uri.EscapeDataString with
@@ -62,7 +63,7 @@ namespace ASP {
             #line hidden
             
             #line 19 "components_target.cshtml"
-                                       Write(categorie.title);
+                                       Write(categorie?.title);
             
             #line default
             #line hidden
@@ -337,8 +338,8 @@ namespace ASP {
             #line hidden
             
             #line 117 "components_target.cshtml"
-// This statement runs only when rendering finishes without an exception.
-db.Close();
+// This runs when rendering finishes, with or without an exception.
+} finally { db.Close(); }
 
             
             #line default

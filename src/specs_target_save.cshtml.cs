@@ -11,6 +11,7 @@ namespace ASP {
         }
         public override void Execute() {
             var db = WebMatrix.Data.Database.Open("EA");
+            try {
             dynamic component = db.QuerySingle("select * from EA_components where id=@0", Request.QueryString["id"]);
             dynamic categoryId = component.category_id;
 
@@ -55,12 +56,12 @@ namespace ASP {
                 db.Execute("update EA_categories set last_update=getdate() where id=@0", categoryId);
 
                 db.Execute("insert into EA_logs (action,userid,component_id) values (@0,@1,@2) ", "تعديل خصائص كيان : " + Request.Form["name"],Session["user"],Request.QueryString["id"]);
-                db.Close();
             }
             
             
             WriteLiteral("\r\n");
         
+            } finally { db.Close(); }
         }
     }
 }

@@ -40,9 +40,13 @@ namespace EA.Tests
             Assert.DoesNotContain("الأهمية", fresh.Get("admin/index?cat=" + category));
         }
 
-        private HttpResponseMessage Import(HttpClient client, int category, string csv)
+        private HttpResponseMessage Import(HttpClient client, int category, string csv, bool withToken = true)
         {
             var form = new MultipartFormDataContent();
+            if (withToken)
+            {
+                form.Add(new StringContent(Data.Token(client.Get("admin/import?cat=" + category))), "__RequestVerificationToken");
+            }
             form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(csv)), "import", "components.csv");
             return client.PostAsync("admin/import?cat=" + category, form).Result;
         }
@@ -57,6 +61,9 @@ namespace EA.Tests
             string name = Data.Unique("نظام مستورد");
 
             Assert.Equal(HttpStatusCode.OK, Import(client, category, "code,name,description,المورد,التقييم\r\n").StatusCode);
+            Assert.Equal(0L, _site.Value("select count(*) from ea_components where category_id=@0", category));
+            // An upload that does not come from the page's own form is refused.
+            Assert.NotEqual(HttpStatusCode.OK, Import(client, category, $"code,name,description\r\nIMP-0,{name},x\r\n", false).StatusCode);
             Assert.Equal(0L, _site.Value("select count(*) from ea_components where category_id=@0", category));
 
             Assert.Equal(HttpStatusCode.OK, Import(client, category, $"code,name,description,المورد,التقييم\r\nIMP-1,{name},مستورد,أوراكل,2\r\n\r\nناقص,سطر\r\n").StatusCode);
@@ -98,6 +105,12 @@ namespace EA.Tests
             var text = answer.Content.ReadAsStringAsync().Result;
             Assert.StartsWith(_site.Value("select title from ea_categories where id=@0", rows) + "x" + _site.Value("select title from ea_categories where id=@0", columns), text);
             Assert.EndsWith("StatusCode = 200, StatusDescription = OK }", text);
+
+            // A pair that already has a relation (either way round) takes the new colour and value.
+            _site.Rows("insert into ea_components_relations (r_id1,r_id2,relation_type,categories_relation_id) values (@0,@1,'x',@2)", b, a, relation);
+            answer = Json("Getmatrice", $"{{\"items\":\"[{{\\\"cat1\\\":{rows},\\\"cat2\\\":{columns},\\\"cat_relation\\\":\\\"{relation}\\\",\\\"color\\\":\\\"blue\\\",\\\"value\\\":\\\"2\\\"}}]\"}}");
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            Assert.Equal(new object[] { "blue", "2" }, _site.Rows("select color,value from ea_components_relations where r_id1=@0 and r_id2=@1", b, a)[0]);
 
             Assert.Equal(HttpStatusCode.BadRequest, _site.Client(false).GetAsync("Getmatrice").Result.StatusCode);
             foreach (var endpoint in new[] { "Getmatrice", "Getmatrice_category" })

@@ -48,6 +48,9 @@ namespace EA.Tests
             browser.Eval($"$('#mainlink-{category}-target').click()");
             browser.WaitFor($"$('#panel2').text().indexOf('{added}') >= 0");
             Assert.Contains(first, browser.Eval("$('#panel2').text()"));
+
+            // A list asked for without a category is empty.
+            Assert.DoesNotContain(first, client.Get($"EAM/{section}/components_target.cshtml"));
         }
 
         [Fact]
