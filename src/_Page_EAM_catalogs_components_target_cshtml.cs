@@ -18,6 +18,7 @@ namespace ASP {
         
         public override void Execute() {
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
+try {
 
 	string cat = Request.QueryString["cat"];
 
@@ -31,7 +32,7 @@ WriteLiteral("\r\n");
  WriteLiteral("<h1>");
 
  
-Write(root.title);
+Write(root?.title);
 
  WriteLiteral("</h1>\r\n");
 
@@ -101,11 +102,13 @@ Write(m.description);
 		{
 			if (inp.input_type == "assessment")
 			{
-
+				// A value that matches no option still gets its (empty) cell, so later columns stay under their headers.
+				bool shown = false;
 				foreach(var def in inp.input_default.Replace("\r","").Split('\n'))
 				{
-					if(inp.input_value_target==def.Split(':')[1])
+					if(def.Contains(":") && inp.input_value_target==def.Split(':')[1])
 					{
+					 shown = true;
 					 WriteLiteral("                                <td>");
 
 					 
@@ -114,6 +117,10 @@ Write(def.Split(':')[0]);
 					 WriteLiteral("</td>\r\n");
 
 					}
+				}
+				if (!shown)
+				{
+					WriteLiteral("                                <td></td>\r\n");
 				}
 				continue;
 			}
@@ -154,12 +161,12 @@ WriteLiteral("></script>\r\n<script>\r\n    $(function () {\r\n        $(\".expo
 "lude: \".noxsl\",\r\n                    name: \"");
 
  
-Write(root.title);
+Write(root?.title);
 
 WriteLiteral("\",\r\n                    filename: \"");
 
  
-Write(root.title);
+Write(root?.title);
 
 WriteLiteral(@"_"" + new Date().toISOString().replace(/[\-\:\.]/g, """") + "".xls"",
                     fileext: "".xls"",
@@ -175,7 +182,7 @@ WriteLiteral(@"_"" + new Date().toISOString().replace(/[\-\:\.]/g, """") + "".xl
 </script>
 ");
 
-db.Close();
+} finally { db.Close(); }
         }
     }
 }

@@ -97,8 +97,8 @@ namespace ASP
 /// <summary>
 /// Renders the report page: a side menu of accordion groups with their top-level categories, plus a
 /// fixed list of system reports, and an empty panel that the menu links fill through jQuery load
-/// calls. One connection serves every query on the page and is closed only after the last literal
-/// is written, so an exception in between leaves it open.
+/// calls. One connection serves every query on the page and is closed once the page is written or
+/// has failed.
 /// </summary>
 public override void Execute() {
 
@@ -107,6 +107,7 @@ Layout = "_Layout.cshtml";
 // "EA" is the connection name passed to Database.Open; every menu query below runs on this one
 // handle.
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
+try {
 
 
 #line default
@@ -549,7 +550,7 @@ WriteLiteral("></div>\r\n</div>\r\n\r\n<script>\r\n    function getreport1() {\r
 
 // The connection stays open until all nested queries have finished. Closing it earlier would break
 // the loops that are still reading groups and categories.
-db.Close();
+} finally { db.Close(); }
 
 }
 

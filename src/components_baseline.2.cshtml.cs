@@ -27,9 +27,10 @@ namespace ASP
         public override void Execute()
         {
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
+try {
 string cat = Request.QueryString["cat"];
-// The page needs a "cat" query value that matches an existing category. Otherwise QuerySingle
-// returns null and reading category.title below throws.
+// Without a "cat" query value that matches an existing category, QuerySingle returns null and
+// the heading below is empty.
 var category = db.QuerySingle("select * from ea_categories where id=@0", cat);
 
 
@@ -40,7 +41,7 @@ WriteLiteral(" style=\"width:100%;\"");
 WriteLiteral(">");
 
 
-Write(category.title);
+Write(category?.title);
 
 
 WriteLiteral(" - الوضع الحالي</h1>\r\n<hr />\r\n\r\n");
@@ -141,7 +142,7 @@ WriteLiteral("\", {\r\n     type: \"pie\",\r\n  data: {\r\n    labels: xValues,\
 "   backgroundColor: barColors,\r\n      data: yValues\r\n    }]\r\n  },\r\n  options: {\r\n    " +
 "title: {\r\n      display: true,\r\n      text: \"");
 
-                           Write(row.input_title);
+                           WriteLiteral(HttpUtility.JavaScriptStringEncode((string)row.input_title));
 
 
 WriteLiteral("\"\r\n    }\r\n  }\r\n});\r\n        </script>\r\n    ");
@@ -235,7 +236,7 @@ WriteLiteral("\", {\r\n     type: \"doughnut\",\r\n  data: {\r\n    labels: xVal
 "   backgroundColor: barColors,\r\n      data: yValues\r\n    }]\r\n  },\r\n  options: {\r\n    " +
 "title: {\r\n      display: true,\r\n      text: \"");
 
-                           Write(row.input_title);
+                           WriteLiteral(HttpUtility.JavaScriptStringEncode((string)row.input_title));
 
 
 WriteLiteral("\"\r\n    }\r\n  }\r\n});\r\n        </script>\r\n    ");
@@ -271,11 +272,12 @@ WriteLiteral(" style=\"width: 600px; max-width: 600px; display: inline-block; bo
 WriteLiteral("></canvas>\r\n            </td>\r\n            <td>\r\n                <table>\r\n");
 
                     foreach (var item in row.input_default.Replace("\r", "").Split('\n')){
+                       // A line without ":", such as a blank one, is no option and is skipped.
+                       if (!item.Contains(":")) { continue; }
                        options += HttpUtility.JavaScriptStringEncode(item, true) + ",";
-                       // Each assessment option must contain ":", or indexing [1] throws. Only the
-                       // text between the first and second ":" is matched. For "High:3", the count
-                       // is of values equal to "3", while the full "High:3" is still shown as the
-                       // label.
+                       // Only the text between the first and second ":" is matched. For "High:3",
+                       // the count is of values equal to "3", while the full "High:3" is still
+                       // shown as the label.
                        var count = db.QueryValue("select count(*) from ea_components_specs where input_value like @0 and input_id=@1", item.Split(':')[1], row.id);
                        values += count + ",";
 
@@ -331,7 +333,7 @@ WriteLiteral("\", {\r\n  type: \"doughnut\",\r\n  data: {\r\n    labels: xValues
 "\r\n      backgroundColor: barColors,\r\n      data: yValues\r\n    }]\r\n  },\r\n  options: {" +
 "\r\n    title: {\r\n      display: true,\r\n      text: \"");
 
-                           Write(row.input_title);
+                           WriteLiteral(HttpUtility.JavaScriptStringEncode((string)row.input_title));
 
 
 WriteLiteral("\"\r\n    }\r\n  }\r\n});\r\n        </script>\r\n    ");
@@ -343,7 +345,7 @@ WriteLiteral("\r\n");
 WriteLiteral("\r\n");
 
 // The connection is closed only after every loop, because each loop keeps querying it for counts.
-db.Close();
+} finally { db.Close(); }
 
         }
     }

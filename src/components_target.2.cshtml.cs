@@ -24,6 +24,7 @@ namespace ASP {
         
         public override void Execute() {
 var db=Database.Open("EA");
+try {
  string cat = Request.QueryString["cat"];  var selectedRowCat = db.QuerySingle("select * from ea_categories where id=@0", cat); 
 WriteLiteral("\r\n<h1");
 
@@ -33,8 +34,8 @@ WriteLiteral(">");
 
 #line 6 "EAM/reports/components_target.cshtml"
 // QuerySingle returns null when no category matches the cat query value, including when cat is
-// absent, and reading title then throws, so the page needs a valid cat id.
-Write(selectedRowCat.title);
+// absent; the heading is then empty.
+Write(selectedRowCat?.title);
 
 #line default
 #line hidden
@@ -159,7 +160,7 @@ WriteLiteral("\", {\r\n     type: \"pie\",\r\n  data: {\r\n    labels: xValues,\
 "ns: {\r\n    title: {\r\n      display: true,\r\n      text: \"");
 
 #line 84 "EAM/reports/components_target.cshtml"
-        Write(row.input_title);
+        WriteLiteral(HttpUtility.JavaScriptStringEncode((string)row.input_title));
 
 #line default
 #line hidden
@@ -280,7 +281,7 @@ WriteLiteral("\", {\r\n     type: \"doughnut\",\r\n  data: {\r\n    labels: xVal
 "ptions: {\r\n    title: {\r\n      display: true,\r\n      text: \"");
 
 #line 151 "EAM/reports/components_target.cshtml"
-        Write(row.input_title);
+        WriteLiteral(HttpUtility.JavaScriptStringEncode((string)row.input_title));
 
 #line default
 #line hidden
@@ -328,11 +329,10 @@ WriteLiteral("></canvas>\r\n            </td>\r\n            <td>\r\n           
 
 #line 173 "EAM/reports/components_target.cshtml"
                      foreach (var line in row.input_default.Replace("\r", "").Split('\n')) {
+                        // A line without a colon, such as a blank one, is no option and is skipped.
+                        // Text after a second colon is left out of the match.
+                        if (!line.Contains(":")) { continue; }
                         xValues += "\""+HttpUtility.JavaScriptStringEncode(line)+"\",";
-                        // Split(':')[1] needs a colon on every line. A line without one, including
-                        // the empty line from an empty input_default, throws
-                        // IndexOutOfRangeException. Text after a second colon is left out of the
-                        // match.
                         var count = db.QueryValue("select count(*) from ea_components_specs where input_value_target like @0 and input_id=@1", line.Split(':')[1], row.id);
                         yValues += count + ",";
                         WriteLiteral("                        <tr><td>");
@@ -402,7 +402,7 @@ WriteLiteral("\", {\r\n  type: \"doughnut\",\r\n  data: {\r\n    labels: xValues
 "ptions: {\r\n    title: {\r\n      display: true,\r\n      text: \"");
 
 #line 219 "EAM/reports/components_target.cshtml"
-        Write(row.input_title);
+        WriteLiteral(HttpUtility.JavaScriptStringEncode((string)row.input_title));
 
 #line default
 #line hidden
@@ -419,9 +419,9 @@ WriteLiteral("\r\n");
 WriteLiteral("\r\n");
 
 #line 229 "EAM/reports/components_target.cshtml"
-// The connection opened at the top is closed only here, after all three input loops. An exception
-// earlier on the page skips this line.
-db.Close();
+// The connection opened at the top is closed here, after all three input loops or on an
+// exception earlier on the page.
+} finally { db.Close(); }
 
 #line default
 #line hidden

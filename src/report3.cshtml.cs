@@ -30,10 +30,9 @@ WriteLiteral(">إحصائيات مستودع البنية المؤسسية</h1>\
     int count = (int)db.QueryValue(@"select count(id) from EA_components_specs where DataLength(input_value)>0 and component_id in(select id from ea_components where category_id=@0)", row.i);
         
     
-        // Adding one to both counts keeps the divisor at least 1. A category with no specs
-        // therefore shows 1/1 = 100%, and 3 filled of 9 shows 4/10 = 40%.
-        total++;
-        count++;
+        // The divisor is kept at least 1, so a category with no specs shows 0%, and 3 filled of 9
+        // shows 33.33%.
+        total = System.Math.Max(total, 1);
     
 
 WriteLiteral("        <tr>\r\n            <td>\r\n");

@@ -17,13 +17,16 @@ namespace EA.Tests
         {
             var client = _site.SignedIn();
             int category = _site.Category();
-            int assessment = client.Input(_site, category, "التقييم", "assessment", "ضعيف:1\r\nجيد:2", 1);
+            int assessment = client.Input(_site, category, "التقييم", "assessment", "ضعيف:1\r\nجيد:2\r\n", 1);
             int version = client.Input(_site, category, "الإصدار", "text", "", 2);
             string current = Data.Unique("نظام"), added = Data.Unique("منصة");
             int component = client.Baseline(category, current);
             client.Post("EAM/architect/specs_baseline_save.cshtml?id=" + component, "name", current, "code", "C-1", "description", "وصف",
                 "input-" + assessment, "2", "input-" + version, "v1");
             int target = client.Target(category, added);
+            client.Baseline(category, Data.Unique("بلا تقييم"));
+            // Every row has a cell under each header, a component with no assessment value too.
+            const string rowsFit = "$('#panel4 tbody tr').toArray().every(r => r.cells.length == $('#panel4 thead th').length)";
             client.Post("EAM/architect/specs_target_save.cshtml?id=" + target, "name", added, "code", "T-1", "description", "", "target", "2",
                 "input-" + assessment, "1", "input-" + version, "v2");
 
@@ -36,6 +39,7 @@ namespace EA.Tests
             Assert.Contains("جيد", table);
             Assert.Contains("v1", table);
             Assert.DoesNotContain(added, table);
+            Assert.Equal("true", browser.Eval(rowsFit));
 
             browser.Eval($"$('#mainlink-{category}-target').click()");
             browser.WaitFor($"$('#panel4').text().indexOf('{added}') >= 0");
@@ -45,6 +49,7 @@ namespace EA.Tests
             Assert.Contains("v2", table);
             Assert.Contains(current, table);
             Assert.Contains("بدون تغيير", table);
+            Assert.Equal("true", browser.Eval(rowsFit));
 
             browser.Eval("HTMLAnchorElement.prototype.click = function () { var name = this.download; fetch(this.href).then(r => r.text()).then(t => window.download = name + ' ' + t); }");
             browser.Eval("$('.exportToExcel').click()");

@@ -73,10 +73,14 @@ namespace EA.Tests
             Assert.True(report2.IndexOf(first) >= 0 && report2.IndexOf(first) < report2.IndexOf(second), "the component last updated comes first");
             Assert.Contains(title, report2);
 
-            // Two components with one spec each, one of them filled: (1 + 1) / (2 + 1).
+            // Two components with one spec each, one of them filled: 1 / 2; a category with no specs: 0.
+            int bare = _site.Category();
+            client.Baseline(bare, Data.Unique("بلا خصائص"));
             var report3 = client.Get("EAM/reports/report3.cshtml");
             var row = report3.Substring(report3.IndexOf(title));
-            Assert.Matches(@"^[^<]*\s*</td>\s*<td>\s*2\s*</td>\s*<td> 66[.,]67 %", row);
+            Assert.Matches(@"^[^<]*\s*</td>\s*<td>\s*2\s*</td>\s*<td> 50 %", row);
+            row = report3.Substring(report3.IndexOf((string)_site.Value("select title from ea_categories where id=@0", bare)));
+            Assert.Matches(@"^[^<]*\s*</td>\s*<td>\s*1\s*</td>\s*<td> 0 %", row);
         }
 
         [Fact]
@@ -86,7 +90,7 @@ namespace EA.Tests
             int category = _site.Category();
             int kind = client.Input(_site, category, "النوع", "select", "داخلي\r\nخارجي", 1);
             int platforms = client.Input(_site, category, "المنصات", "multi_select", "ويب\r\nجوال", 2);
-            int rating = client.Input(_site, category, "التقييم", "assessment", "ضعيف:1\r\nجيد:2", 3);
+            int rating = client.Input(_site, category, "التقييم \"العام\"", "assessment", "ضعيف:1\r\nجيد:2\r\n", 3);
             foreach (var (name, k, p, r) in new[] { ("أ", "داخلي", "ويب,جوال", "2"), ("ب", "داخلي", "ويب", "2"), ("ج", "خارجي", "جوال", "1") })
             {
                 int id = client.Baseline(category, Data.Unique(name));
@@ -106,6 +110,7 @@ namespace EA.Tests
                 var charts = new[] { kind, platforms, rating }.Select(id =>
                     browser.Eval($"Object.values(Chart.instances).find(c => c.canvas.id == 'Chart-{id}').data.datasets[0].data.join(',')"));
                 Assert.Equal(expected, charts);
+                Assert.Equal("التقييم \"العام\"", browser.Eval($"Object.values(Chart.instances).find(c => c.canvas.id == 'Chart-{rating}').options.title.text"));
                 Assert.Contains("جيد:2" + expected[2].Split(',')[1], browser.Eval($"$('#Chart-{rating}').closest('tr').find('table').text().replace(/\\s/g, '')"));
             }
         }
