@@ -229,17 +229,16 @@ WriteLiteral("\r\n");
 #line hidden
 WriteLiteral("                   ");
 
-WriteLiteral("editor.data.add({ id: ");
+WriteLiteral("editor.data.add({ id: \"r");
 
             
             #line 118 "E:\visualstudio_projects\EAcollaborate\EAM\diagrams\diagram_baseline.cshtml"
-// The relation row id is used as the line id, so it shares one id space with component ids in the
-// diagram data. An equal component id and relation id would collide.
+// The line id is the relation row id behind an "r", so it never equals a component's shape id.
 Write(rl.id);
 
 #line default
 #line hidden
-WriteLiteral(", from: ");
+WriteLiteral("\", from: ");
 
             
             #line 118 "E:\visualstudio_projects\EAcollaborate\EAM\diagrams\diagram_baseline.cshtml"

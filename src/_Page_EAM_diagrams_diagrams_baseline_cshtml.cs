@@ -69,6 +69,7 @@ using System.Web.WebPages;
             #line 3 "EAM/diagrams/diagrams_baseline.cshtml"
   
     var db = Database.Open("EA");
+    try {
     var category_id = Request.QueryString["cat"];
     var category = db.QuerySingle(@"select * from ea_categories where id=@0",category_id);
 
@@ -332,7 +333,8 @@ BeginContext(2789, 862, true);
         table = document.getElementById(""items_table"");
         tr = table.getElementsByTagName(""tr"");
 
-        for (i = 0; i < tr.length; i++) {
+        // Rows 0 and 1 hold the new-diagram and search boxes, which stay shown.
+        for (i = 2; i < tr.length; i++) {
             td = tr[i].getElementsByTagName(""td"")[0];
             if (td) {
                 txtValue = td.textContent || td.innerText;
@@ -348,7 +350,7 @@ BeginContext(2789, 862, true);
 </script>
 ");
 EndContext(2789, 862, true);
-            db.Close();
+            } finally { db.Close(); }
 
         }
     }

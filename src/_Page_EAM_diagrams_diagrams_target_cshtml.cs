@@ -25,6 +25,7 @@ namespace ASP {
             #line 1 "EAM\diagrams\diagrams_target.cshtml"
   
     var ss = Database.Open("EA");
+    try {
     var qu_category = Request.QueryString["cat"];
     var cat = ss.QuerySingle("select * from ea_categories where id=@0", qu_category);
 
@@ -242,12 +243,12 @@ WriteLiteral(@""",
             
             #line default
             #line hidden
-WriteLiteral("\");\r\n                 $(\"#panel3\").load(\"empty.cshtml\");\r\n            });\r\n\r\n        }\r\n    }\r\n\r\n    function search_items() {\r\n        // Declare variables\r\n        var input, filter, table, tr, td, i, txtValue;\r\n        input = document.getElementById(\"search_items\");\r\n        filter = input.value.toUpperCase();\r\n        table = document.getElementById(\"items_table\");\r\n        tr = table.getElementsByTagName(\"tr\");\r\n\r\n        for (i = 0; i < tr.length; i++) {\r\n            td = tr[i].getElementsByTagName(\"td\")[0];\r\n            if (td) {\r\n                txtValue = td.textContent || td.innerText;\r\n                if (txtValue.toUpperCase().indexOf(filter) > -1) {\r\n                    tr[i].style.display = \"\";\r\n                } else {\r\n                    tr[i].style.display = \"none\";\r\n                }\r\n            }\r\n        }\r\n    }\r\n\r\n</script>\r\n");
+WriteLiteral("\");\r\n                 $(\"#panel3\").load(\"empty.cshtml\");\r\n            });\r\n\r\n        }\r\n    }\r\n\r\n    function search_items() {\r\n        // Declare variables\r\n        var input, filter, table, tr, td, i, txtValue;\r\n        input = document.getElementById(\"search_items\");\r\n        filter = input.value.toUpperCase();\r\n        table = document.getElementById(\"items_table\");\r\n        tr = table.getElementsByTagName(\"tr\");\r\n\r\n        // Rows 0 and 1 hold the new-diagram and search boxes, which stay shown.\r\n        for (i = 2; i < tr.length; i++) {\r\n            td = tr[i].getElementsByTagName(\"td\")[0];\r\n            if (td) {\r\n                txtValue = td.textContent || td.innerText;\r\n                if (txtValue.toUpperCase().indexOf(filter) > -1) {\r\n                    tr[i].style.display = \"\";\r\n                } else {\r\n                    tr[i].style.display = \"none\";\r\n                }\r\n            }\r\n        }\r\n    }\r\n\r\n</script>\r\n");
 
             
             #line 115 "EAM\diagrams\diagrams_target.cshtml"
     
-        ss.Close();
+        } finally { ss.Close(); }
 
             
             #line default

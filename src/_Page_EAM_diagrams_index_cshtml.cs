@@ -37,6 +37,7 @@ WriteLiteral("\r\n");
 
 #line 5 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
  var db = Database.Open("EA");
+ try {
 
 #line default
 #line hidden
@@ -508,7 +509,7 @@ WriteLiteral(">\r\n\r\n    </div>\r\n</div>\r\n<script>\r\n\r\n    function getD
 "\"active\");\r\n            this.classList.add(\"active\");\r\n        });\r\n    }\r\n\r\n</script" +
 ">\r\n\r\n\r\n\r\n");
 
-db.Close();
+} finally { db.Close(); }
 
 		}
 	}

@@ -24,8 +24,9 @@ namespace ASP
         public override void Execute()
         {
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
+try {
 if (this.IsPost) {
-  if (!this.Request.Form["diagram"].IsEmpty()) {
+  if (!this.Request.Unvalidated.Form["diagram"].IsEmpty()) {
         db.Execute("update EA_diagrams_custom set  diagram_data=@0 where id =@1",this.Request.Unvalidated.Form["diagram"].Replace('\n',' ').Replace("\\n"," "),this.Request.QueryString["id"]);
   }
 			
@@ -33,12 +34,12 @@ if (this.IsPost) {
 #line hidden
 			
 #line 20 "/EAM/diagrams/save_custom_diagram.cshtml"
-db.Close();
 }
 	
 #line default
 #line hidden
 WriteLiteral("\r\n");
+} finally { db.Close(); }
         }
     }
 }

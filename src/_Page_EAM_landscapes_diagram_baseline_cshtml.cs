@@ -214,11 +214,11 @@ WriteLiteral("\r\n");
 #line default
 #line hidden
 WriteLiteral("                   ");
-WriteLiteral("editor.data.add({ id: ");
+WriteLiteral("editor.data.add({ id: \"r");
 
 Write(relation.id);
 
-WriteLiteral(", from: ");
+WriteLiteral("\", from: ");
 
 Write(selected_id1);
 

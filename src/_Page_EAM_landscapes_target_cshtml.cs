@@ -26,9 +26,10 @@ namespace ASP
         public override void Execute()
         {
     var db = Database.Open("EA");
+    try {
     var cat = Request.QueryString["cat"];
-    // QuerySingle yields null when no category matches (or "cat" is absent), so the row.title
-    // write below then throws at run time.
+    // QuerySingle yields null when no category matches (or "cat" is absent), and the title below
+    // is then empty.
     var row = db.QuerySingle("select * from ea_categories where id=@0", cat);
     // Only components whose target is not 6 are listed. Both queries pass "cat" as a parameter, so
     // it never becomes part of the SQL text.
@@ -36,7 +37,7 @@ namespace ASP
 
 WriteLiteral("\r\n<h1>");
 
- Write(row.title);
+ Write(row?.title);
 
 WriteLiteral("</h1>\r\n\r\n<div");
 
@@ -102,7 +103,7 @@ WriteLiteral(" /></div></a>\r\n");
 WriteLiteral("</div>\r\n<script>\r\n    function getDiagram(id) {\r\n        $(\"#panel4\").load(\"diagram_targ" +
 "et.cshtml?id=\" + id);\r\n\r\n    }\r\n</script>\r\n");
 
-            db.Close();
+            } finally { db.Close(); }
         }
     }
 }

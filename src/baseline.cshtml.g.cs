@@ -32,6 +32,7 @@ namespace ASP
         {
   
     var db=Database.Open("EA");
+    try {
     var str = Request.QueryString["cat"];
     var cat= db.QuerySingle("select * from ea_categories where id=@0", str);
                 var rows = db.Query("select id,name,status,target from EA_components  where category_id=@0 and status=1 ", str);
@@ -43,7 +44,7 @@ WriteLiteral("\r\n<h1>");
 
             
             #line 10 "~/EAM/landscapes/baseline.cshtml"
-Write(cat.title);
+Write(cat?.title);
 
             
             #line default
@@ -143,7 +144,7 @@ WriteLiteral(" /></div></a>\r\n");
 WriteLiteral("</div>\r\n<script>\r\n    function getDiagram(id) {\r\n        $(\"#panel4\").load(\"diag" +
 "ram_baseline.cshtml?id=\" + id);\r\n       \r\n    }\r\n</script>\r\n");
 
-    db.Close();
+    } finally { db.Close(); }
 
         }
     }

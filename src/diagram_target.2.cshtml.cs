@@ -38,6 +38,7 @@ namespace ASP
         public override void Execute()
         {
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
+try {
         string diagram_id = Request.QueryString["id"];
         var diagram = db.QuerySingle("select * from EA_diagrams where id=@0",new object[] { diagram_id });
         List<long> component_ids = new List<long>();
@@ -148,13 +149,13 @@ foreach (var cid1 in component_ids)
 #line hidden
 WriteLiteral("                   ");
 
-WriteLiteral("editor.data.add({ id: ");
+WriteLiteral("editor.data.add({ id: \"r");
 
                                   Write(crel.id);
 
 #line default
 #line hidden
-WriteLiteral(", from: ");
+WriteLiteral("\", from: ");
 
                                         Write(cid1);
 
@@ -205,7 +206,7 @@ WriteLiteral("\r\n");
 WriteLiteral("\r\n   \r\n    editor.paint();\r\n\r\n\r\n\r\n\r\n</script>\r\n");
 
   // The connection stays open until here because both loops above still query the database.
-  db.Close();
+  } finally { db.Close(); }
 
 #line default
 #line hidden

@@ -32,6 +32,7 @@ namespace ASP {
         public override void Execute() {
 
 	var db = Database.Open("EA");
+	try {
 var id=Request.QueryString["id"];
    
 
@@ -196,7 +197,7 @@ WriteLiteral("\r\n\r\n");
 
 WriteLiteral("                   ");
 
-WriteLiteral("editor.data.add({ id: ");
+WriteLiteral("editor.data.add({ id: \"r");
 
                     
                     #line 101 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
@@ -205,7 +206,7 @@ WriteLiteral("editor.data.add({ id: ");
                     
                     #line default
                     #line hidden
-WriteLiteral(", from: ");
+WriteLiteral("\", from: ");
 
                     
                     #line 101 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
@@ -252,7 +253,7 @@ WriteLiteral("\r\n\r\n    editor.autoPlace({\r\n        mode: \"direct\",\r\n   
 "l4\").load(\"diagram_target.cshtml?id=\" +i );\r\n        });\r\n    });\r\n\r\n</script>\r\n");
 
 // The connection is closed only after all rows are written.
-db.Close();
+} finally { db.Close(); }
          
         }
     }

@@ -271,7 +271,8 @@ WriteAttribute("class", Tuple.Create(" class=\"", 920), Tuple.Create("\"", 942)
         table = document.getElementById(""items_table"");
         tr = table.getElementsByTagName(""tr"");
 
-        for (i = 0; i < tr.length; i++) {
+        // Rows 0 and 1 hold the new-diagram and search boxes, which stay shown.
+        for (i = 2; i < tr.length; i++) {
             td = tr[i].getElementsByTagName(""td"")[0];
             if (td) {
                 txtValue = td.textContent || td.innerText;

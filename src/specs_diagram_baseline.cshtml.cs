@@ -29,6 +29,7 @@ namespace ASP
   
     // Every query on this page shares this one connection, opened from the "EA" connection name.
     Database db = Database.Open("EA");
+    try {
 
     var id = Request.QueryString["id"];
 
@@ -501,6 +502,7 @@ WriteLiteral(@""");
     }
 </script>");
 
+    } finally { db.Close(); }
         }
     }
 }

@@ -18,6 +18,7 @@ namespace ASP {
         }
 public override void Execute() {
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
+try {
 
 
 var diagram_id = Request.QueryString["id"];
@@ -282,6 +283,7 @@ WriteLiteral("\");\r\n\r\n            });\r\n\r\n        }\r\n    }\r\n    funct
 "              \"relation\": rel + \"\",\r\n                action: action\r\n            });" +
 "\r\n    }\r\n</script>");
 
+} finally { db.Close(); }
 }
     }
 }

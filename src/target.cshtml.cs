@@ -36,20 +36,21 @@ namespace ASP
             #line 3 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
 
             var db = Database.Open("EA");
+            try {
 
             var cat = Request.QueryString["cat"];
 
-            // The cat query-string value must be the id of an existing categories relation. If it
-            // is not, row is null and reading row.category1 on the next line throws.
+            // The cat query-string value is the id of a categories relation. If it is not, row is
+            // null and the matrix below is empty.
             var row = db.QuerySingle("select * from ea_categories_relations where id=@0",cat);
 
-            var cat1 = db.QueryValue("select title from ea_categories where id =@0",row.category1);
+            var cat1 = db.QueryValue("select title from ea_categories where id =@0",(object)row?.category1);
 
-            var cat2 = db.QueryValue("select title from ea_categories where id =@0", row.category2);
+            var cat2 = db.QueryValue("select title from ea_categories where id =@0", (object)row?.category2);
 
-            var components1= db.Query("select id,name from ea_components where category_id=@0", row.category1);
+            var components1= db.Query("select id,name from ea_components where category_id=@0", (object)row?.category1);
 
-            var components2 = db.Query("select id,name from ea_components where category_id=@0", row.category2);
+            var components2 = db.Query("select id,name from ea_components where category_id=@0", (object)row?.category2);
 
             // Only pairs of this relation are read, and pairs with target 6 are left out, so they
             // are never marked. Each pair is turned into one script line below.
@@ -275,7 +276,7 @@ WriteLiteral("</script>\r\n");
 #line 71 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
    // All queries have already been enumerated above, so the connection is closed only after the
    // last use of their results.
-   db.Close(); 
+   } finally { db.Close(); }
 
             
             #line default

@@ -124,11 +124,15 @@ namespace EA.Tests
 
             var browser = _site.Browser;
             browser.Open(_site.Behind + "EAM/diagrams/index");
+            browser.Eval("$('#panel2').load('diagrams_custom.cshtml?cat=2')");
+            browser.WaitFor($"$('#panel2').text().indexOf('{title}') >= 0");
+            browser.Eval("$('#search_items').val('لا يوجد').trigger('keyup')");
+            Assert.Equal("true", browser.Eval("$('#search_items').is(':visible') && !$('#panel2 a.panel2-link:visible').length"));
             browser.Eval($"$('#panel3').load('diagram_custom_edit.cshtml?id={diagram}')");
             browser.WaitFor("$('#editor .dhx-shape').length == 1");
             Assert.Contains("\"type\":\"card\"", browser.Eval("$('#diagram_data').val()"));
             Assert.Equal("main", browser.Eval("$('#editor').text()"));
-            const string data = "[{\"id\":\"a\",\"text\":\"المدير\",\"type\":\"card\"},{\"id\":\"b\",\"text\":\"الموظف\",\"type\":\"card\"},{\"type\":\"line\",\"from\":\"a\",\"to\":\"b\"}]";
+            const string data = "[{\"id\":\"a\",\"text\":\"<b>المدير</b>\",\"type\":\"card\"},{\"id\":\"b\",\"text\":\"الموظف\",\"type\":\"card\"},{\"type\":\"line\",\"from\":\"a\",\"to\":\"b\"}]";
             browser.Eval($"$('#diagram_data').val('{data}') && save_diagram()");
             browser.WaitFor("$('#editor .dhx-shape').length == 2");
             Data.Eventually(() => (string)_site.Value("select diagram_data from ea_diagrams_custom where id=@0", diagram) == data);
