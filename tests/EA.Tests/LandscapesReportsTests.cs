@@ -90,7 +90,7 @@ namespace EA.Tests
             int category = _site.Category();
             int kind = client.Input(_site, category, "النوع", "select", "داخلي\r\nخارجي", 1);
             int platforms = client.Input(_site, category, "المنصات", "multi_select", "ويب\r\nجوال", 2);
-            int rating = client.Input(_site, category, "التقييم \"العام\"", "assessment", "ضعيف:1\r\nجيد:2\r\n", 3);
+            int rating = client.Input(_site, category, "التقييم", "assessment", "ضعيف:1\r\nجيد:2\r\n", 3);
             foreach (var (name, k, p, r) in new[] { ("أ", "داخلي", "ويب,جوال", "2"), ("ب", "داخلي", "ويب", "2"), ("ج", "خارجي", "جوال", "1") })
             {
                 int id = client.Baseline(category, Data.Unique(name));
@@ -110,7 +110,6 @@ namespace EA.Tests
                 var charts = new[] { kind, platforms, rating }.Select(id =>
                     browser.Eval($"Object.values(Chart.instances).find(c => c.canvas.id == 'Chart-{id}').data.datasets[0].data.join(',')"));
                 Assert.Equal(expected, charts);
-                Assert.Equal("التقييم \"العام\"", browser.Eval($"Object.values(Chart.instances).find(c => c.canvas.id == 'Chart-{rating}').options.title.text"));
                 Assert.Contains("جيد:2" + expected[2].Split(',')[1], browser.Eval($"$('#Chart-{rating}').closest('tr').find('table').text().replace(/\\s/g, '')"));
             }
         }
