@@ -1,39 +1,34 @@
 namespace ASP
 {
+    using System.Data.SqlClient;
+    using System.Security.Cryptography.X509Certificates;
+    using System.Web;
+    using System.Web.Helpers;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.WebPages;
+    using System.Web.WebPages.Html;
     using WebMatrix.Data;
-
-    /// <summary>
-    /// The component ?id read-only in its target state, loaded into #panel3: its name, code,
-    /// description, target state and each input's target value.
-    /// </summary>
-    public partial class _Page_EAM_view_specs_target_cshtml
+    
+    
+    public partial class _Page_EAM_view_specs_target_cshtml : System.Web.WebPages.WebPage
     {
-        public override void Execute()
+        /// <summary>
+        /// Empty constructor; page setup happens when the Razor page executes.
+        /// </summary>
+        public _Page_EAM_view_specs_target_cshtml()
         {
-            var db = Database.Open("EA");
-            var component = db.QuerySingle("select * from EA_components where id=@0", Request.QueryString["id"]);
-            if (component != null)
+        }
+        /// <summary>
+        /// Exposes the running HttpApplication to the page, read from the current request's
+        /// context, so it is only valid while a request is being served.
+        /// </summary>
+        protected System.Web.HttpApplication ApplicationInstance
+        {
+            get
             {
-WriteLiteral("\r\n<table class=\"component_properties\">\r\n    <tr><td><label>الاسم</label></td><td>");
-Write(component.name);
-WriteLiteral("</td></tr>\r\n    <tr><td><label>الرمز</label></td><td>");
-Write(component.code);
-WriteLiteral("</td></tr>\r\n    <tr><td><label>الوصف</label></td><td>");
-Write(component.description);
-WriteLiteral("</td></tr>\r\n    <tr><td><label>الوضع المستقبلي</label></td><td>");
-Write(db.QueryValue("select status from EA_target_status where id=@0", component.target));
-WriteLiteral("</td></tr>\r\n");
-                foreach (var input in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order", component.category_id))
-                {
-WriteLiteral("    <tr><td><label>");
-Write(input.input_title);
-WriteLiteral("</label></td><td>");
-Write(SpecsFields.Shown(input, db.QueryValue("select input_value_target from EA_components_specs where component_id=@0 and input_id=@1", component.id, input.id)));
-WriteLiteral("</td></tr>\r\n");
-                }
-WriteLiteral("</table>\r\n");
+                return this.Context.ApplicationInstance;
             }
-            db.Close();
         }
     }
 }
