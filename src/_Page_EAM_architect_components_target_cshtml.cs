@@ -38,26 +38,26 @@ namespace ASP {
             // and then incremented, so the third row shows 3 whatever its id is.
             var pos = 1; 
             
-            Write(Html.Raw("\r\n\r\n<table"));
+            WriteLiteral("\r\n\r\n<table");
             
             #line default
             #line hidden
             
             #line 14 "components_target.cshtml"
-                       Write(Html.Raw(" id=\"items_table\""));
+                       WriteLiteral(" id=\"items_table\"");
             
             #line default
             #line hidden
             
             #line 14 "components_target.cshtml"
-                                                 Write(Html.Raw(">\r\n    <tr>\r\n\r\n        <th"));
+                                                 WriteLiteral(">\r\n    <tr>\r\n\r\n        <th");
             
             #line default
             #line hidden
             WriteLiteral(" colspan=\"2\"");
             
             #line 19 "components_target.cshtml"
-                    Write(Html.Raw(">"));
+                    WriteLiteral(">");
             
             #line default
             #line hidden
@@ -69,88 +69,88 @@ namespace ASP {
             #line hidden
             
             #line 19 "components_target.cshtml"
-                                                      Write(Html.Raw(" <input"));
+                                                      WriteLiteral(" <input");
             
             #line default
             #line hidden
             WriteLiteral(" type=\"text\"");
             
             #line 19 "components_target.cshtml"
-                                                                        Write(Html.Raw(" style=\"width:200px;\""));
+                                                                        WriteLiteral(" style=\"width:200px;\"");
             
             #line default
             #line hidden
             
             #line 19 "components_target.cshtml"
-                                                                                              Write(Html.Raw(" id=\"target_component\""));
+                                                                                              WriteLiteral(" id=\"target_component\"");
             
             #line default
             #line hidden
             
             #line 19 "components_target.cshtml"
-                                                                                                                                            Write(Html.Raw(" placeholder=\"إضافة عنصر جديد ..\""));
+                                                                                                                                            WriteLiteral(" placeholder=\"إضافة عنصر جديد ..\"");
             
             #line default
             #line hidden
             
             #line 19 "components_target.cshtml"
-                                                                                                                                                                                  Write(Html.Raw(" /></th>\r\n        <th><button"));
+                                                                                                                                                                                  WriteLiteral(" /></th>\r\n        <th><button");
             
             #line default
             #line hidden
             
             #line 20 "components_target.cshtml"
-                             Write(Html.Raw(" onclick=\"add_component()\""));
+                             WriteLiteral(" onclick=\"add_component()\"");
             
             #line default
             #line hidden
             
             #line 20 "components_target.cshtml"
-                                                                       Write(Html.Raw("><i"));
+                                                                       WriteLiteral("><i");
             
             #line default
             #line hidden
             
             #line 20 "components_target.cshtml"
-                                                                                 Write(Html.Raw(" class=\"las la-plus\""));
+                                                                                 WriteLiteral(" class=\"las la-plus\"");
             
             #line default
             #line hidden
             
             #line 20 "components_target.cshtml"
-                                                                                                               Write(Html.Raw("></i></button></th>\r\n    </tr>\r\n    <tr>\r\n\r\n        <td"));
+                                                                                                               WriteLiteral("></i></button></th>\r\n    </tr>\r\n    <tr>\r\n\r\n        <td");
             
             #line default
             #line hidden
             WriteLiteral(" colspan=\"3\"");
             
             #line 25 "components_target.cshtml"
-                    Write(Html.Raw("><input"));
+                    WriteLiteral("><input");
             
             #line default
             #line hidden
             WriteLiteral(" type=\"text\"");
             
             #line 25 "components_target.cshtml"
-                                   Write(Html.Raw(" id=\"search_items\""));
+                                   WriteLiteral(" id=\"search_items\"");
             
             #line default
             #line hidden
             
             #line 25 "components_target.cshtml"
-                                                              Write(Html.Raw(" onkeyup=\"search_items()\""));
+                                                              WriteLiteral(" onkeyup=\"search_items()\"");
             
             #line default
             #line hidden
             
             #line 25 "components_target.cshtml"
-                                                                                             Write(Html.Raw(" placeholder=\"بحث سريع..\""));
+                                                                                             WriteLiteral(" placeholder=\"بحث سريع..\"");
             
             #line default
             #line hidden
             
             #line 25 "components_target.cshtml"
-                                                                                                                        Write(Html.Raw(" /></td>\r\n\r\n    </tr>\r\n\r\n"));
+                                                                                                                        WriteLiteral(" /></td>\r\n\r\n    </tr>\r\n\r\n");
             
             #line default
             #line hidden
@@ -170,7 +170,7 @@ namespace ASP {
             
             #line 30 "components_target.cshtml"
                 
-                Write(Html.Raw("        <tr>\r\n            <td>"));
+                WriteLiteral("        <tr>\r\n            <td>");
             
             #line default
             #line hidden
@@ -182,7 +182,7 @@ namespace ASP {
             #line hidden
             
             #line 32 "components_target.cshtml"
-                                        Write(Html.Raw("</td>\r\n            <td><a"));
+                                        WriteLiteral("</td>\r\n            <td><a");
             
             #line default
             #line hidden
@@ -227,7 +227,7 @@ namespace ASP {
             #line hidden
             
             #line 36 "components_target.cshtml"
-                Write(Html.Raw("                    <button"));
+                WriteLiteral("                    <button");
             
             #line default
             #line hidden
@@ -242,19 +242,19 @@ namespace ASP {
             #line hidden
             
             #line 36 "components_target.cshtml"
-                                                                                                                                     Write(Html.Raw("><i"));
+                                                                                                                                     WriteLiteral("><i");
             
             #line default
             #line hidden
             
             #line 36 "components_target.cshtml"
-                                                                                                                                               Write(Html.Raw(" class=\"las la-trash\""));
+                                                                                                                                               WriteLiteral(" class=\"las la-trash\"");
             
             #line default
             #line hidden
             
             #line 36 "components_target.cshtml"
-                                                                                                                                                                              Write(Html.Raw("></i></button>\r\n"));
+                                                                                                                                                                              WriteLiteral("></i></button>\r\n");
             
             #line default
             #line hidden
@@ -266,7 +266,7 @@ namespace ASP {
             
             #line default
             #line hidden
-            Write(Html.Raw("                    \r\n            </td>\r\n        </tr>\r\n"));
+            WriteLiteral("                    \r\n            </td>\r\n        </tr>\r\n");
             
             #line 41 "components_target.cshtml"
                
@@ -278,7 +278,7 @@ namespace ASP {
             #line hidden
             // getSpecs loads the specifications into panel3, moves the active class to the clicked
             // link, and resets panel3's scroll to the top.
-            Write(Html.Raw("\r\n</table>\r\n\r\n<script>\r\n    function getSpecs(id) {\r\n\r\n\r\n        $(\"#panel3\").load(\"specs_target.cshtml?id=\" + id);\r\n        $(\".panel2-link\").removeClass(\"panel2-link-active\");\r\n        $(\"#panel2-link-\" + id).addClass(\"panel2-link-active\");\r\n        $(\"#panel3\").scrollTop(0);\r\n    }\r\n\r\n    function add_component() {\r\n\r\n        $.post(\"add_del_target.cshtml?cat="));
+            WriteLiteral("\r\n</table>\r\n\r\n<script>\r\n    function getSpecs(id) {\r\n\r\n\r\n        $(\"#panel3\").load(\"specs_target.cshtml?id=\" + id);\r\n        $(\".panel2-link\").removeClass(\"panel2-link-active\");\r\n        $(\"#panel2-link-\" + id).addClass(\"panel2-link-active\");\r\n        $(\"#panel3\").scrollTop(0);\r\n    }\r\n\r\n    function add_component() {\r\n\r\n        $.post(\"add_del_target.cshtml?cat=");
             
             #line default
             #line hidden
@@ -294,7 +294,7 @@ namespace ASP {
             // loads the specifications straight away. The list is then reloaded, and the new link
             // is highlighted only in the load callback, because the link does not exist in panel2
             // until the reload has succeeded.
-            Write(Html.Raw("\",\r\n            {\r\n                \"target_component\": document.getElementById(\"target_component\").value\r\n            }).done(function (data) {\r\n                $(\"#panel3\").load(\"specs_target.cshtml?id=\" + Number.parseInt(data));\r\n\r\n                $(\"#panel2\").load(\"components_target.cshtml?cat="));
+            WriteLiteral("\",\r\n            {\r\n                \"target_component\": document.getElementById(\"target_component\").value\r\n            }).done(function (data) {\r\n                $(\"#panel3\").load(\"specs_target.cshtml?id=\" + Number.parseInt(data));\r\n\r\n                $(\"#panel2\").load(\"components_target.cshtml?cat=");
             
             #line default
             #line hidden
@@ -306,7 +306,7 @@ namespace ASP {
             #line hidden
             // Scrolling to 10000 pixels is meant to reach the bottom of the list, where the new
             // component appears under the id ordering.
-            Write(Html.Raw("\", function (responseTxt, statusTxt, xhr) {\r\n                    if (statusTxt == \"success\") {\r\n                        $(\"#panel2\").scrollTop(10000);\r\n                         $(\".panel2-link\").removeClass(\"panel2-link-active\");\r\n                        $(\"#panel2-link-\" + Number.parseInt(data)).addClass(\"panel2-link-active\");\r\n                    }\r\n                });\r\n\r\n            });\r\n\r\n\r\n    }\r\n\r\n    function del_component(id) {\r\n        if (confirm(\"هل تريد تأكيد حذف العنصر نهائيا؟\")) {\r\n\r\n            $.post(\"add_del_target.cshtml?cat="));
+            WriteLiteral("\", function (responseTxt, statusTxt, xhr) {\r\n                    if (statusTxt == \"success\") {\r\n                        $(\"#panel2\").scrollTop(10000);\r\n                         $(\".panel2-link\").removeClass(\"panel2-link-active\");\r\n                        $(\"#panel2-link-\" + Number.parseInt(data)).addClass(\"panel2-link-active\");\r\n                    }\r\n                });\r\n\r\n            });\r\n\r\n\r\n    }\r\n\r\n    function del_component(id) {\r\n        if (confirm(\"هل تريد تأكيد حذف العنصر نهائيا؟\")) {\r\n\r\n            $.post(\"add_del_target.cshtml?cat=");
             
             #line default
             #line hidden
@@ -319,7 +319,7 @@ namespace ASP {
             // The delete request sends the id as a string. After it completes, the list is
             // reloaded and panel3 is reset with empty.cshtml, since the component whose
             // specifications were shown may be the one just removed.
-            Write(Html.Raw("\",\r\n            {\r\n                delete_component: id+\"\"\r\n            }).done(function () {\r\n\r\n\r\n                $(\"#panel2\").load(\"components_target.cshtml?cat="));
+            WriteLiteral("\",\r\n            {\r\n                delete_component: id+\"\"\r\n            }).done(function () {\r\n\r\n\r\n                $(\"#panel2\").load(\"components_target.cshtml?cat=");
             
             #line default
             #line hidden
@@ -332,7 +332,7 @@ namespace ASP {
             // The filter reads only the second td of each row, which is the name link. The header
             // row has th cells only, and the search row has a single td, so both are skipped and
             // always stay visible. Matching ignores case, and an empty filter shows every row.
-            Write(Html.Raw("\");\r\n                $(\"#panel3\").load(\"empty.cshtml\");\r\n\r\n            });\r\n\r\n        }\r\n    }\r\n\r\n\r\n    function search_items() {\r\n        // Declare variables\r\n        var input, filter, table, tr, td, i, txtValue;\r\n        input = document.getElementById(\"search_items\");\r\n        filter = input.value.toUpperCase();\r\n        table = document.getElementById(\"items_table\");\r\n        tr = table.getElementsByTagName(\"tr\");\r\n\r\n        for (i = 0; i < tr.length; i++) {\r\n            td = tr[i].getElementsByTagName(\"td\")[1];\r\n            if (td) {\r\n                txtValue = td.textContent || td.innerText;\r\n                if (txtValue.toUpperCase().indexOf(filter) > -1) {\r\n                    tr[i].style.display = \"\";\r\n                } else {\r\n                    tr[i].style.display = \"none\";\r\n                }\r\n            }\r\n        }\r\n    }\r\n\r\n</script>\r\n"));
+            WriteLiteral("\");\r\n                $(\"#panel3\").load(\"empty.cshtml\");\r\n\r\n            });\r\n\r\n        }\r\n    }\r\n\r\n\r\n    function search_items() {\r\n        // Declare variables\r\n        var input, filter, table, tr, td, i, txtValue;\r\n        input = document.getElementById(\"search_items\");\r\n        filter = input.value.toUpperCase();\r\n        table = document.getElementById(\"items_table\");\r\n        tr = table.getElementsByTagName(\"tr\");\r\n\r\n        for (i = 0; i < tr.length; i++) {\r\n            td = tr[i].getElementsByTagName(\"td\")[1];\r\n            if (td) {\r\n                txtValue = td.textContent || td.innerText;\r\n                if (txtValue.toUpperCase().indexOf(filter) > -1) {\r\n                    tr[i].style.display = \"\";\r\n                } else {\r\n                    tr[i].style.display = \"none\";\r\n                }\r\n            }\r\n        }\r\n    }\r\n\r\n</script>\r\n");
             
             #line default
             #line hidden

@@ -1,5 +1,5 @@
 namespace ASP {
-    
+    using System.Web.WebPages;
     public class _Page_EAM_diagrams_add_del_baseline_component_cshtml : System.Web.WebPages.WebPage {
 
         public _Page_EAM_diagrams_add_del_baseline_component_cshtml () {
@@ -17,7 +17,7 @@ namespace ASP {
             
             if (this.IsPost) {
 
-                if (!System.Web.WebPages.StringExtensions.IsEmpty(this.Request.Form["component"])) {
+                if (!this.Request.Form["component"].IsEmpty()) {
 
                     if (eA.QuerySingle("select * from EA_diagrams_components where diagram_id=@0 and component_id=@1", this.Request.QueryString["id"], this.Request.Form["component"]) != null) {
                         eA.Execute("update EA_diagrams_components set baseline=1 where diagram_id=@0 and component_id=@1", this.Request.QueryString["id"], this.Request.Form["component"]);
@@ -26,7 +26,7 @@ namespace ASP {
                     }
                 }
 
-                if (!System.Web.WebPages.StringExtensions.IsEmpty(this.Request.Form["delete_component"])) {
+                if (!this.Request.Form["delete_component"].IsEmpty()) {
 
                     if (eA.QueryValue("select target_updated from EA_diagrams_components where id=@0", this.Request.Form["delete_component"]) == false) {
                         eA.Execute("delete from EA_diagrams_components where id=@0", this.Request.Form["delete_component"]);

@@ -25,16 +25,16 @@ namespace ASP {
         public override void Execute() {
             WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
             int id = 0;
-            if (@IsPost) {
-                if (!@Request.Form["diagram"].IsEmpty()) {
-                    db.Execute("insert into EA_diagrams (title,category_id,baseline,target) values (@0,@1,1,1)", @Request.Form["diagram"], @Request.QueryString["cat"]);
-                    id = int.Parse(@db.GetLastInsertId().ToString());
+            if (IsPost) {
+                if (!Request.Form["diagram"].IsEmpty()) {
+                    db.Execute("insert into EA_diagrams (title,category_id,baseline,target) values (@0,@1,1,1)", Request.Form["diagram"], Request.QueryString["cat"]);
+                    id = int.Parse(db.GetLastInsertId().ToString());
                 }
-                if (!@Request.Form["delete_diagram"].IsEmpty()) {
-                    db.Execute("delete from EA_diagrams where id=@0", @Request.Form["delete_diagram"]);
-                    db.Execute("delete from EA_diagrams_relations_baseline where diagram_component_id in(select id from EA_diagrams_components where diagram_id=@0)", @Request.Form["delete_diagram"]);
-                    db.Execute("delete from EA_diagrams_relations_target where diagram_component_id in(select id from EA_diagrams_components where diagram_id=@0)", @Request.Form["delete_diagram"]);
-                    db.Execute("delete from EA_diagrams_components where diagram_id=@0", @Request.Form["delete_diagram"]);
+                if (!Request.Form["delete_diagram"].IsEmpty()) {
+                    db.Execute("delete from EA_diagrams where id=@0", Request.Form["delete_diagram"]);
+                    db.Execute("delete from EA_diagrams_relations_baseline where diagram_component_id in(select id from EA_diagrams_components where diagram_id=@0)", Request.Form["delete_diagram"]);
+                    db.Execute("delete from EA_diagrams_relations_target where diagram_component_id in(select id from EA_diagrams_components where diagram_id=@0)", Request.Form["delete_diagram"]);
+                    db.Execute("delete from EA_diagrams_components where diagram_id=@0", Request.Form["delete_diagram"]);
                 }
                 db.Close();
             }

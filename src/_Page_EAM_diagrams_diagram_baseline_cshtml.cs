@@ -38,7 +38,7 @@ namespace ASP
         {
             get
             {
-                return (System.Web.HttpApplication)(this.Context.ApplicationInstance);
+                return this.Context.ApplicationInstance;
             }
         }
 
@@ -218,7 +218,7 @@ WriteLiteral("\r\n");
             // row is used for each direction.
             var rl = db.QuerySingle("select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1 and status=1", item, val);
 
-            if (rl is object)
+            if (rl != null)
             {
 
                 // The relation label comes from the category relation linked to this component

@@ -40,13 +40,13 @@ namespace ASP
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
 try {
         string diagram_id = Request.QueryString["id"];
-        var diagram = db.QuerySingle("select * from EA_diagrams where id=@0",new object[] { diagram_id });
+        var diagram = db.QuerySingle("select * from EA_diagrams where id=@0",diagram_id);
         List<long> component_ids = new List<long>();
         // This collects each component at either end of a relation linked to this diagram's target
         // components, keeping the order in which each first appears. Relations with target 6 are
         // left out here and in the line query below, so every line drawn has both of its ends on
         // the diagram.
-        foreach (var rerl in db.Query("select component1,component2 from EA_components_relations where target!=6 and id in (select components_relation_id from EA_diagrams_relations_target where diagram_component_id in (select id from EA_diagrams_components where diagram_id=@0 and target=1))",new object[] { diagram_id }))
+        foreach (var rerl in db.Query("select component1,component2 from EA_components_relations where target!=6 and id in (select components_relation_id from EA_diagrams_relations_target where diagram_component_id in (select id from EA_diagrams_components where diagram_id=@0 and target=1))",diagram_id))
         {
             if(!component_ids.Contains(rerl.component1))
             {
@@ -78,7 +78,7 @@ WriteLiteral("></div>\r\n\r\n<script>\r\n    var editor = new dhx.Diagram(\"edit
     // join on category_id.
     foreach (var cid in component_ids)
     {
-        var comp=db.QuerySingle("select ea_components.name,ea_components.id,ea_categories.icon,ea_categories.bg_color,ea_categories.short_title,ea_categories.corner,ea_components.category_id from ea_components inner join ea_categories on ea_components.category_id=ea_categories.id where ea_components.id=@0 ", new object[] { cid });
+        var comp=db.QuerySingle("select ea_components.name,ea_components.id,ea_categories.icon,ea_categories.bg_color,ea_categories.short_title,ea_categories.corner,ea_components.category_id from ea_components inner join ea_categories on ea_components.category_id=ea_categories.id where ea_components.id=@0 ", cid);
 
 #line default
 #line hidden
@@ -140,7 +140,7 @@ foreach (var cid1 in component_ids)
     {
         // When several relations join the same ordered pair, only one row is used, so only one
         // line is drawn for that pair.
-        var crel = db.QuerySingle("select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1 and target!=6", new object[] { cid1, cid2 });
+        var crel = db.QuerySingle("select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1 and target!=6", cid1, cid2);
         if (crel != null)
         {
             var crelt = db.QueryValue("select relation from ea_categories_relations where id=@0",crel.categories_relation_id);

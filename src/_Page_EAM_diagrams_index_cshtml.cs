@@ -54,7 +54,7 @@ WriteLiteral(">\r\n        <br />\r\n");
 
 
 #line 13 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-         foreach (var group in @db.Query("select * from ea_groups where id in (5) order by group_order asc ")) {
+         foreach (var group in db.Query("select * from ea_groups where id in (5) order by group_order asc ")) {
 
 #line default
 #line hidden
@@ -90,7 +90,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
 
 #line 17 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                     foreach (var item in @db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", @group.id))
+                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 #line default
@@ -151,7 +151,7 @@ WriteLiteral(">الوضع الحالي</h2>\r\n\r\n");
 
 
 #line 26 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-         foreach (var group in @db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) {
+         foreach (var group in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) {
 
 #line default
 #line hidden
@@ -187,7 +187,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
 
 #line 30 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                     foreach (var item in @db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", @group.id))
+                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 #line default
@@ -248,7 +248,7 @@ WriteLiteral(">الوضع المستهدف</h2>\r\n\r\n");
 
 
 #line 39 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-         foreach (var group in @db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) {
+         foreach (var group in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) {
 
 #line default
 #line hidden
@@ -284,7 +284,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
 
 #line 43 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                     foreach (var item in @db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", @group.id))
+                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 #line default
@@ -341,7 +341,7 @@ WriteLiteral("        <hr />\r\n\r\n");
 
 
 #line 51 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-         foreach (var group in @db.Query("select * from ea_groups where id in (6) order by group_order asc ")) {
+         foreach (var group in db.Query("select * from ea_groups where id in (6) order by group_order asc ")) {
 
 #line default
 #line hidden
@@ -377,7 +377,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
 
 #line 55 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                     foreach (var item in @db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", @group.id))
+                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 #line default

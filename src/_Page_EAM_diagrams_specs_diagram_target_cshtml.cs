@@ -58,7 +58,7 @@ WriteAttribute("value", Tuple.Create(" value=\"", 1103), Tuple.Create("\"", 1119
 
 WriteLiteral(">");
 
-Write(@i.name);
+Write(i.name);
 
 WriteLiteral("</option>\r\n");
 
@@ -110,7 +110,7 @@ WriteLiteral(" style=\"vertical-align: top; white-space: nowrap; border-left: 1p
 
 WriteLiteral(">");
 
-Write(@i.name);
+Write(i.name);
 
 WriteLiteral("</td>\r\n");
 
@@ -130,7 +130,7 @@ WriteLiteral(" style=\"vertical-align: top; white-space: nowrap;border-left:1px 
 
 WriteLiteral(">\r\n                            <h4>");
 
-Write(@j.category1_title);
+Write(j.category1_title);
 
 WriteLiteral("</h4>\r\n                            <table>\r\n");
 
@@ -173,7 +173,7 @@ WriteLiteral(" ");
 
 WriteLiteral(" /></td><td>");
 
-Write(@rel.name);
+Write(rel.name);
 
 WriteLiteral("</td></tr>\r\n");
 
@@ -197,7 +197,7 @@ WriteLiteral(" style=\"vertical-align: top; white-space: nowrap; border-left: 1p
 
 WriteLiteral(">\r\n                            <h4>");
 
-Write(@j.category2_title);
+Write(j.category2_title);
 
 WriteLiteral("</h4>\r\n                            <table>\r\n");
 
@@ -234,7 +234,7 @@ WriteLiteral(" ");
 
 WriteLiteral(" /></td><td>");
 
-Write(@rel.name);
+Write(rel.name);
 
 WriteLiteral("</td></tr>\r\n");
 
@@ -253,26 +253,26 @@ WriteLiteral("                </tr>\r\n");
 WriteLiteral("        </table>\r\n    </div>\r\n</div>\r\n<script>\r\n    function add_component() {\r\n         $.post(\"add" +
 "_del_target_component.cshtml?id=");
 
-Write(@diagram_id);
+Write(diagram_id);
 
 WriteLiteral("\",\r\n            {\r\n                \"component\": document.getElementById(\"add_di" +
 "agram_component\").value\r\n            }).done(function () {\r\n                $(\"#panel3\")" +
 ".load(\"specs_diagram_target.cshtml?id=");
 
-Write(@diagram_id);
+Write(diagram_id);
 
 // The delete is posted only after the user confirms.
 WriteLiteral("\");\r\n                });\r\n    }\r\n      function del_component(i) {\r\n         if (" +
 "confirm(\"هل تريد تأكيد حذف العنصر نهائيا؟\")) {\r\n\r\n             $.post(\"add_del_ta" +
 "rget_component.cshtml?id=");
 
-Write(@diagram_id);
+Write(diagram_id);
 
 WriteLiteral("\",\r\n            {\r\n                delete_component: i+\"\"\r\n                }).do" +
 "ne(function () {\r\n                    $(\"#panel3\").load(\"specs_diagram_target.cshtml?id" +
 "=");
 
-Write(@diagram_id);
+Write(diagram_id);
 
 // The action comes from the box's state after the click: ticked sends "add", unticked sends
 // "delete". No reload follows, so the box keeps its clicked state on screen.

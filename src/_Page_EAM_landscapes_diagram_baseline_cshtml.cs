@@ -170,11 +170,11 @@ Write(component_record.id);
 
 WriteLiteral(", type: \"EAComponent\", text: \"");
 
-WriteLiteral(JsHtmlString((object)component_record.name));
+WriteLiteral(JsHtmlString(component_record.name));
 
 WriteLiteral("\", color: \"");
 
-WriteLiteral(JsHtmlString((object)component_record.bg_color));
+WriteLiteral(JsHtmlString(component_record.bg_color));
 
 WriteLiteral("\", link: \"");
 
@@ -182,7 +182,7 @@ Write(component_record.id);
 
 WriteLiteral("\", corner: \"");
 
-WriteLiteral(JsHtmlString((object)component_record.corner));
+WriteLiteral(JsHtmlString(component_record.corner));
 
 WriteLiteral("\", cat: \"");
 
@@ -228,7 +228,7 @@ Write(selected_id2);
 
 WriteLiteral(", type: \"line\", title: { text: [{ text: \"");
 
-WriteLiteral(JsHtmlString((object)relation_mean));
+WriteLiteral(JsHtmlString(relation_mean));
 
 WriteLiteral("\" }] } });");
 

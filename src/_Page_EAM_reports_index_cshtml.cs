@@ -145,7 +145,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 313), Tuple.Create("\"", 336)
 WriteLiteral("></i>&nbsp; ");
 
 #line 274 "/EAM/reports/index.cshtml"
-                                            Write(@group.group_name);
+                                            Write(group.group_name);
 
 #line default
 #line hidden
@@ -192,7 +192,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 714), Tuple.Create("\"", 7
 WriteLiteral(">- ");
 
 #line 285 "/EAM/reports/index.cshtml"
-                                                                                                                                                               Write(@category.title);
+                                                                                                                                                               Write(category.title);
 
 #line default
 #line hidden
@@ -238,7 +238,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 1136), Tuple.Create("\"", 1159
 WriteLiteral("></i>&nbsp; ");
 
 #line 416 "/EAM/reports/index.cshtml"
-                                            Write(@group.group_name);
+                                            Write(group.group_name);
 
 #line default
 #line hidden
@@ -279,7 +279,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 1537), Tuple.Create("\"", 
 WriteLiteral(">- ");
 
 #line 427 "/EAM/reports/index.cshtml"
-                                                                                                                                                               Write(@category.title);
+                                                                                                                                                               Write(category.title);
 
 #line default
 #line hidden
@@ -326,7 +326,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 1980), Tuple.Create("\"", 2003
 WriteLiteral("></i>&nbsp; ");
 
 #line 558 "/EAM/reports/index.cshtml"
-                                            Write(@group.group_name);
+                                            Write(group.group_name);
 
 #line default
 #line hidden
@@ -367,7 +367,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 2379), Tuple.Create("\"", 
 WriteLiteral(">- ");
 
 #line 569 "/EAM/reports/index.cshtml"
-                                                                                                                                                               Write(@category.title);
+                                                                                                                                                               Write(category.title);
 
 #line default
 #line hidden
@@ -408,7 +408,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 2708), Tuple.Create("\"", 2731
 WriteLiteral("></i>&nbsp; ");
 
 #line 697 "/EAM/reports/index.cshtml"
-                                            Write(@group.group_name);
+                                            Write(group.group_name);
 
 #line default
 #line hidden
@@ -447,7 +447,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 3107), Tuple.Create("\"", 
 WriteLiteral(">- ");
 
 #line 708 "/EAM/reports/index.cshtml"
-                                                                                                                                                               Write(@category.title);
+                                                                                                                                                               Write(category.title);
 
 #line default
 #line hidden

@@ -42,7 +42,7 @@ if(IsPost && Request.Files["import"].ContentLength > 0){
      Request.Files["import"].SaveAs(temp);
     // Carriage returns are stripped so CRLF and LF files split the same way. Cells are split on
     // every comma, so a quoted cell containing a comma shifts all later columns.
-    string[] lines = (System.IO.File.ReadAllText(temp)).Replace("\r","").Split('\n');
+    string[] lines = System.IO.File.ReadAllText(temp).Replace("\r","").Split('\n');
     string[] headers = lines[0].Split(',');
     int[] selects = new int[headers.Length];
     // Columns 0 to 2 are code, name and description and have no spec input.

@@ -148,7 +148,7 @@ namespace ASP
 
 						if(exist!=0)
 						{
-							var cki = db.Execute(
+							db.Execute(
 								"update ea_components_relations set color=@2,value=@3 where ((r_id1=@0 and r_id2=@1) or (r_id1=@1 and r_id2=@0)) and categories_relation_id=@4",
 								row.id, col.id,(string)item.color,(string)item.value, cat_relation
 							);
@@ -267,7 +267,7 @@ namespace ASP
 			{
 				int cat_relation=Int32.Parse((string)item.cat_relation);
 				
-				var cki = db.Execute(
+				db.Execute(
 					"INSERT INTO ea_components_relations (component_1,component_2,relation_type,description, categories_relation_id)  VALUES (@0,@1,@2,@3,@4)",
 					(int)item.component1, (int)item.component2,(string)item.title,(string)item.description, cat_relation
 				);
