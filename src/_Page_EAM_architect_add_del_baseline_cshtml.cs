@@ -29,20 +29,16 @@ namespace ASP
   
     var db = Database.Open("EA");
     try {
-    string query = "";
     int ret = 0;
-    var cat_=Request.QueryString["cat"];
+    var cat=Request.QueryString["cat"];
     
     if(IsPost){
         if(!Request.Form["baseline_component"].IsEmpty()){
-            query = "insert into EA_components (name,category_id,status,target,parent) values (@0,@1,1,1,0)";
-            db.Execute(query,Request.Form["baseline_component"],cat_);
+            db.Execute("insert into EA_components (name,category_id,status,target,parent) values (@0,@1,1,1,0)",Request.Form["baseline_component"],cat);
             ret = int.Parse(db.GetLastInsertId().ToString());
-            foreach (var id in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order",cat_)) {
-                query = "delete from EA_components_specs where component_id=@0 and input_id=@1";
-                db.Execute(query,ret,id.id);
-                query = "insert into EA_components_specs (component_id,input_id,input_value,userid,input_value_target) values (@0,@1,@2,@3,@2)";
-                db.Execute(query,ret,id.id,"",Session["user"]);
+            foreach (var input in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order",cat)) {
+                db.Execute("delete from EA_components_specs where component_id=@0 and input_id=@1",ret,input.id);
+                db.Execute("insert into EA_components_specs (component_id,input_id,input_value,userid,input_value_target) values (@0,@1,@2,@3,@2)",ret,input.id,"",Session["user"]);
                 
             }            
         }

@@ -36,9 +36,9 @@ if (IsPost) {
         db.Execute("insert into EA_components (name,category_id,status,target,parent) values (@0,@1,0,2,0)", Request.Form["target_component"], cat);
         newTarget = int.Parse(db.GetLastInsertId().ToString());        
   
-        foreach (var inst in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order", cat)) {
-            db.Execute("delete from EA_components_specs where component_id=@0 and input_id=@1", newTarget, inst.id);
-            db.Execute("insert into EA_components_specs (component_id,input_id,input_value,userid,input_value_target) values (@0,@1,@2,@3,@2)", newTarget, inst.id, "", Session["user"]);
+        foreach (var input in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order", cat)) {
+            db.Execute("delete from EA_components_specs where component_id=@0 and input_id=@1", newTarget, input.id);
+            db.Execute("insert into EA_components_specs (component_id,input_id,input_value,userid,input_value_target) values (@0,@1,@2,@3,@2)", newTarget, input.id, "", Session["user"]);
         }
     }
     

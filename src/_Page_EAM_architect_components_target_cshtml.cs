@@ -32,7 +32,7 @@ namespace ASP {
             // parameter, and every URL built from it below goes through Uri.EscapeDataString with
             // null turned into "".
             string cat = Request.QueryString["cat"];
-            dynamic categorie = db.QuerySingle("select * from ea_categories where id=@0",cat);
+            dynamic category = db.QuerySingle("select * from ea_categories where id=@0",cat);
             
             // This is the 1-based display number, not the database id. It is written for each row
             // and then incremented, so the third row shows 3 whatever its id is.
@@ -63,7 +63,7 @@ namespace ASP {
             #line hidden
             
             #line 19 "components_target.cshtml"
-                                       Write(categorie?.title);
+                                       Write(category?.title);
             
             #line default
             #line hidden

@@ -59,7 +59,7 @@ namespace ASP
 	#line 79 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
          // Group 5 alone is listed above the current-state heading. Its links still use the
          // baseline suffix and loader.
-         foreach (var group_name in db.Query("select * from ea_groups where id in (5) order by group_order asc ")) {
+         foreach (var group in db.Query("select * from ea_groups where id in (5) order by group_order asc ")) {
 	
 	#line default
 	#line hidden
@@ -75,7 +75,7 @@ namespace ASP
 	, Tuple.Create(Tuple.Create("", 319), Tuple.Create("las", 319), true)
 	, Tuple.Create(Tuple.Create(" ", 322), 
 #line 81 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                       Tuple.Create<System.Object, System.Int32>(group_name.icon
+                                       Tuple.Create<System.Object, System.Int32>(group.icon
 , 323), false)
 	);
 	WriteLiteral("></i>&nbsp; ");
@@ -83,7 +83,7 @@ namespace ASP
 	
 	#line 81 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
                                                                                                                       // The group name is HTML-encoded when written.
-                                                                                                                      Write(group_name.group_name);
+                                                                                                                      Write(group.group_name);
 
 	
 	#line default
@@ -100,11 +100,11 @@ namespace ASP
 	#line 84 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
                       
                         // Only top-level categories (parent=0) of this group are listed, ordered
-                        // by list_order. group_name.id is passed as the @0 parameter rather than
+                        // by list_order. group.id is passed as the @0 parameter rather than
                         // joined into the SQL text. A group with no categories renders an empty
                         // list.
-                        var ea_attributes = db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group_name.id);
-                        foreach (var attribute in ea_attributes)
+                        var categories = db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id);
+                        foreach (var category in categories)
                         {
 
 	
@@ -120,7 +120,7 @@ namespace ASP
 	, Tuple.Create(Tuple.Create("", 668), Tuple.Create("mainlink-", 668), true)
 , 
 #line 88 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(attribute.id
+Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(category.id
 , 677), false)
 	, Tuple.Create(Tuple.Create("", 684), Tuple.Create("-baseline", 684), true)
 );
@@ -133,7 +133,7 @@ Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(at
 	, Tuple.Create(Tuple.Create("", 722), Tuple.Create("getComponents_baseline(", 722), true)
 , 
 #line 88 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                       Tuple.Create(Tuple.Create("", 745), Tuple.Create<System.Object, System.Int32>(attribute.id
+                                                                                       Tuple.Create(Tuple.Create("", 745), Tuple.Create<System.Object, System.Int32>(category.id
 , 745), false)
 	, Tuple.Create(Tuple.Create("", 752), Tuple.Create(")", 752), true)
 	);
@@ -143,7 +143,7 @@ Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(at
 	#line 88 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
                                                                                                                                                                                                                                           // Write HTML-encodes the title, so markup characters
                                                                                                                                                                                                                                           // in a category title display as text.
-                                                                                                                                                                                                                                          Write(attribute.title);
+                                                                                                                                                                                                                                          Write(category.title);
 
 	
 	#line default
@@ -177,7 +177,7 @@ Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(at
 	#line 96 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
         // Groups 1 to 4 in current-state form. The same query runs again in the target section, so
         // both menus list the same groups in the same group_order.
-        foreach (var group_name in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) {
+        foreach (var group in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) {
 	
 	#line default
 	#line hidden
@@ -191,14 +191,14 @@ Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(at
 	, Tuple.Create(Tuple.Create("", 1148), Tuple.Create("las", 1148), true)
 	, Tuple.Create(Tuple.Create(" ", 1151), 
 #line 98 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                       Tuple.Create<System.Object, System.Int32>(group_name.icon
+                                       Tuple.Create<System.Object, System.Int32>(group.icon
 , 1152), false)
 	);
 	WriteLiteral("></i>&nbsp; ");
 
 	
 	#line 98 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                                                      Write(group_name.group_name);
+                                                                                                                      Write(group.group_name);
 
 	
 	#line default
@@ -215,8 +215,8 @@ Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(at
 	#line 101 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
                       
                         // Same category query as the first section, run once per group.
-                        var ea_attributes = db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group_name.id);
-                        foreach (var attribute in ea_attributes)
+                        var categories = db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id);
+                        foreach (var category in categories)
                         {
 
 	
@@ -230,7 +230,7 @@ Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(at
 	, Tuple.Create(Tuple.Create("", 1497), Tuple.Create("mainlink-", 1497), true)
 , 
 #line 105 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(attribute.id
+Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(category.id
 , 1506), false)
 	, Tuple.Create(Tuple.Create("", 1513), Tuple.Create("-baseline", 1513), true)
 );
@@ -241,7 +241,7 @@ Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(a
 	, Tuple.Create(Tuple.Create("", 1551), Tuple.Create("getComponents_baseline(", 1551), true)
 , 
 #line 105 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                       Tuple.Create(Tuple.Create("", 1574), Tuple.Create<System.Object, System.Int32>(attribute.id
+                                                                                       Tuple.Create(Tuple.Create("", 1574), Tuple.Create<System.Object, System.Int32>(category.id
 , 1574), false)
 	, Tuple.Create(Tuple.Create("", 1581), Tuple.Create(")", 1581), true)
 	);
@@ -249,7 +249,7 @@ Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(a
 
 	
 	#line 105 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                                                                                                                                                                          Write(attribute.title);
+                                                                                                                                                                                                                                          Write(category.title);
 
 	
 	#line default
@@ -283,7 +283,7 @@ Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(a
 	#line 113 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
         // The same groups as the current-state section, rendered a second time with target ids and
         // the target loader.
-        foreach (var group_name in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) {
+        foreach (var group in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) {
 	
 	#line default
 	#line hidden
@@ -297,14 +297,14 @@ Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(a
 	, Tuple.Create(Tuple.Create("", 1999), Tuple.Create("las", 1999), true)
 	, Tuple.Create(Tuple.Create(" ", 2002), 
 #line 115 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                       Tuple.Create<System.Object, System.Int32>(group_name.icon
+                                       Tuple.Create<System.Object, System.Int32>(group.icon
 , 2003), false)
 	);
 	WriteLiteral("></i>&nbsp; ");
 
 	
 	#line 115 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                                                      Write(group_name.group_name);
+                                                                                                                      Write(group.group_name);
 
 	
 	#line default
@@ -321,8 +321,8 @@ Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(a
 	#line 118 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
                       
                         // Same category query, feeding the target links.
-                        var ea_attributes = db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group_name.id);
-                        foreach (var attribute in ea_attributes)
+                        var categories = db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id);
+                        foreach (var category in categories)
                         {
                         
 	
@@ -338,7 +338,7 @@ Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(a
 	, Tuple.Create(Tuple.Create("", 2348), Tuple.Create("mainlink-", 2348), true)
 , 
 #line 122 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(attribute.id
+Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(category.id
 , 2357), false)
 	, Tuple.Create(Tuple.Create("", 2364), Tuple.Create("-target", 2364), true)
 );
@@ -350,7 +350,7 @@ Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(a
 	, Tuple.Create(Tuple.Create("", 2400), Tuple.Create("getComponents_target(", 2400), true)
 , 
 #line 122 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                     Tuple.Create(Tuple.Create("", 2421), Tuple.Create<System.Object, System.Int32>(attribute.id
+                                                                                     Tuple.Create(Tuple.Create("", 2421), Tuple.Create<System.Object, System.Int32>(category.id
 , 2421), false)
 	, Tuple.Create(Tuple.Create("", 2428), Tuple.Create(")", 2428), true)
 	);
@@ -358,7 +358,7 @@ Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(a
 
 	
 	#line 122 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                                                                                                                                                                      Write(attribute.title);
+                                                                                                                                                                                                                                      Write(category.title);
 
 	
 	#line default
@@ -386,7 +386,7 @@ Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(a
 	
 	#line 128 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
         // Group 6 is listed after the target section and uses the target suffix and loader.
-        foreach (var group_name in db.Query("select * from ea_groups where id in (6) order by group_order asc ")) {
+        foreach (var group in db.Query("select * from ea_groups where id in (6) order by group_order asc ")) {
 	
 	#line default
 	#line hidden
@@ -400,14 +400,14 @@ Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(a
 	, Tuple.Create(Tuple.Create("", 2727), Tuple.Create("las", 2727), true)
 	, Tuple.Create(Tuple.Create(" ", 2730), 
 #line 130 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                       Tuple.Create<System.Object, System.Int32>(group_name.icon
+                                       Tuple.Create<System.Object, System.Int32>(group.icon
 , 2731), false)
 	);
 	WriteLiteral("></i>&nbsp; ");
 
 	
 	#line 130 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                                                      Write(group_name.group_name);
+                                                                                                                      Write(group.group_name);
 
 	
 	#line default
@@ -424,8 +424,8 @@ Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(a
 	#line 133 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
                       
                         // Same category query, feeding the group-6 target links.
-                        var ea_attributes = db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group_name.id);
-                        foreach (var attribute in ea_attributes)
+                        var categories = db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id);
+                        foreach (var category in categories)
                         {
 
 	
@@ -439,7 +439,7 @@ Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(a
 	, Tuple.Create(Tuple.Create("", 3076), Tuple.Create("mainlink-", 3076), true)
 , 
 #line 137 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-Tuple.Create(Tuple.Create("", 3085), Tuple.Create<System.Object, System.Int32>(attribute.id
+Tuple.Create(Tuple.Create("", 3085), Tuple.Create<System.Object, System.Int32>(category.id
 , 3085), false)
 	, Tuple.Create(Tuple.Create("", 3092), Tuple.Create("-target", 3092), true)
 );
@@ -450,7 +450,7 @@ Tuple.Create(Tuple.Create("", 3085), Tuple.Create<System.Object, System.Int32>(a
 	, Tuple.Create(Tuple.Create("", 3128), Tuple.Create("getComponents_target(", 3128), true)
 , 
 #line 137 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                     Tuple.Create(Tuple.Create("", 3149), Tuple.Create<System.Object, System.Int32>(attribute.id
+                                                                                     Tuple.Create(Tuple.Create("", 3149), Tuple.Create<System.Object, System.Int32>(category.id
 , 3149), false)
 	, Tuple.Create(Tuple.Create("", 3156), Tuple.Create(")", 3156), true)
 	);
@@ -458,7 +458,7 @@ Tuple.Create(Tuple.Create("", 3085), Tuple.Create<System.Object, System.Int32>(a
 
 	
 	#line 137 "D:\NET PROJECTS\mylib\EAM\architect\index.cshtml"
-                                                                                                                                                                                                                                      Write(attribute.title);
+                                                                                                                                                                                                                                      Write(category.title);
 
 	
 	#line default

@@ -14,19 +14,19 @@ public class _Page_EAM_architect_specs_baseline_save_cshtml : System.Web.WebPage
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
 
 
-var r = db.QuerySingle("select * from EA_components where id=@0",Request.QueryString["id"]);
+var component = db.QuerySingle("select * from EA_components where id=@0",Request.QueryString["id"]);
 
 
 
 
-var category = r.category_id;
+var category = component.category_id;
 
 if (this.IsPost) {
-foreach (var row in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order",category))
+foreach (var input in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order",category))
 {
-if(db.QueryValue("select id from EA_components_specs where component_id=@0 and input_id=@1 ",r.id,row.id)==null)
+if(db.QueryValue("select id from EA_components_specs where component_id=@0 and input_id=@1 ",component.id,input.id)==null)
 {
-db.Execute("insert into EA_components_specs (component_id,input_id,input_value,userid,input_value_target) values (@0,@1,@2,@3,@2)",r.id,row.id,"","admin")
+db.Execute("insert into EA_components_specs (component_id,input_id,input_value,userid,input_value_target) values (@0,@1,@2,@3,@2)",component.id,input.id,"","admin")
 ;
 
 }
@@ -34,20 +34,19 @@ db.Execute("insert into EA_components_specs (component_id,input_id,input_value,u
 }
 db.Execute("update EA_components set name=@0,last_update=getdate(),code=@2,description=@3 where id=@1 ",Request.Form["name"],Request.QueryString["id"],Request.Form["code"],Request.Form["description"])
 ;
-var r2 = db.Query("select * from EA_category_inputs where category_id=@0 order by input_order",category);
-foreach(var x in r2)
+foreach(var input in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order",category))
 {
-if(x.input_type=="check" && Request.Form["input-"+x.id]!="Yes")
+if(input.input_type=="check" && Request.Form["input-"+input.id]!="Yes")
 {
-db.Execute("update EA_components_specs set input_value=@0 ,userid=@1 where component_id=@2 and input_id=@3 ","No",Session["user"],r.id,x.id);
-if(r.status==true && r.target==1)
-{db.Execute("update EA_components_specs set input_value_target=@0 ,userid=@1 where component_id=@2 and input_id=@3 ","No",Session["user"],r.id,x.id);}
+db.Execute("update EA_components_specs set input_value=@0 ,userid=@1 where component_id=@2 and input_id=@3 ","No",Session["user"],component.id,input.id);
+if(component.status==true && component.target==1)
+{db.Execute("update EA_components_specs set input_value_target=@0 ,userid=@1 where component_id=@2 and input_id=@3 ","No",Session["user"],component.id,input.id);}
 }
 else
 {
-db.Execute("update EA_components_specs set input_value=@0 ,userid=@1 where component_id=@2 and input_id=@3 ",Request.Form["input-"+x.id],Session["user"],r.id,x.id);
-if(r.status==true && r.target==1)
-{db.Execute("update EA_components_specs set input_value_target=@0 ,userid=@1 where component_id=@2 and input_id=@3 ",Request.Form["input-"+x.id],Session["user"],r.id,x.id);}
+db.Execute("update EA_components_specs set input_value=@0 ,userid=@1 where component_id=@2 and input_id=@3 ",Request.Form["input-"+input.id],Session["user"],component.id,input.id);
+if(component.status==true && component.target==1)
+{db.Execute("update EA_components_specs set input_value_target=@0 ,userid=@1 where component_id=@2 and input_id=@3 ",Request.Form["input-"+input.id],Session["user"],component.id,input.id);}
 }
 
 }
