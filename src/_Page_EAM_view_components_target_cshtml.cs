@@ -24,7 +24,7 @@ namespace ASP {
             }
         }
         public override void Execute() {
-            WebMatrix.Data.Database EAdb = WebMatrix.Data.Database.Open("EA");
+            WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
             try {
             
             #line 2 "..\..\EAM\view\components_target.cshtml"
@@ -34,7 +34,7 @@ var cat = Request.QueryString["cat"];
     #line hidden
             
             #line 3 "..\..\EAM\view\components_target.cshtml"
-            EAdb.QuerySingle("select * from ea_categories where id=@0", cat);
+            db.QuerySingle("select * from ea_categories where id=@0", cat);
             
             #line default
             #line hidden
@@ -71,7 +71,7 @@ WriteLiteral(" /></td>\r\n\r\n    </tr>\r\n\r\n");
       
         // Only rows with parent=0 are listed, ordered by id; an unknown or missing cat yields just
         // the search row.
-        foreach (var item in EAdb.Query("select * from EA_components where category_id=@0 and parent=0 order by id asc", cat))
+        foreach (var item in db.Query("select * from EA_components where category_id=@0 and parent=0 order by id asc", cat))
         {                                                   
     
     #line default
@@ -136,7 +136,7 @@ WriteLiteral("\r\n</table>\r\n\r\n<script>\r\n    function getSpecs(id) {\r\n\r\
             
             #line 54 "..\..\EAM\view\components_target.cshtml"
 // The database opened at the start is closed here, after all output is written or on an error.
-} finally { EAdb.Close(); }
+} finally { db.Close(); }
 
     
     #line default

@@ -28,7 +28,7 @@ WriteLiteral(">\r\n    <div");
 WriteLiteral(" class=\"content\"");
 
 WriteLiteral(">\r\n        <br />\r\n");
- foreach (var row in db.Query("select * from ea_groups where id in (5) order by group_order asc ")) { 
+ foreach (var group in db.Query("select * from ea_groups where id in (5) order by group_order asc ")) { 
 
 WriteLiteral("            <button");
 
@@ -40,7 +40,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 311), Tuple.Create("\"", 334)
             
             #line 15 "..\..\EAM\view\index.cshtml"
 , Tuple.Create(Tuple.Create("", 319), Tuple.Create("las", 319), true)
-, Tuple.Create(Tuple.Create(" ", 322), Tuple.Create<System.Object, System.Int32>(row.icon
+, Tuple.Create(Tuple.Create(" ", 322), Tuple.Create<System.Object, System.Int32>(group.icon
             
             #line default
             #line hidden
@@ -51,7 +51,7 @@ WriteLiteral("></i>&nbsp; ");
 
             
             #line 15 "..\..\EAM\view\index.cshtml"
-               Write(row.group_name);
+               Write(group.group_name);
 
             
             #line default
@@ -66,7 +66,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
             
             #line 19 "..\..\EAM\view\index.cshtml"
-                     foreach (var row2 in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc" ,row.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc" ,group.id))
                     { 
 
 WriteLiteral("                        <li><a");
@@ -79,7 +79,7 @@ WriteAttribute("id", Tuple.Create(" id=\"", 663), Tuple.Create("\"", 693)
                                                        , Tuple.Create(Tuple.Create("", 668), Tuple.Create("mainlink-", 668), true)
             
             #line 21 "..\..\EAM\view\index.cshtml"
-                                              , Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(row2.id
+                                              , Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden
@@ -95,7 +95,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 712), Tuple.Create("\"", 7
                                                                               , Tuple.Create(Tuple.Create("", 722), Tuple.Create("getComponents_baseline(", 722), true)
             
             #line 21 "..\..\EAM\view\index.cshtml"
-                                                       , Tuple.Create(Tuple.Create("", 745), Tuple.Create<System.Object, System.Int32>(row2.id
+                                                       , Tuple.Create(Tuple.Create("", 745), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden
@@ -107,7 +107,7 @@ WriteLiteral(">- ");
 
             
             #line 21 "..\..\EAM\view\index.cshtml"
-                                                                                                             Write(row2.title);
+                                                                                                             Write(category.title);
 
             
             #line default
@@ -138,7 +138,7 @@ WriteLiteral(">الوضع الحالي</h2>\r\n      \r\n");
 
             
             #line 29 "..\..\EAM\view\index.cshtml"
-       foreach (var row in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) { 
+       foreach (var group in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) { 
 
 WriteLiteral("            <button");
 
@@ -150,7 +150,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 1140), Tuple.Create("\"", 1163
             
             #line 31 "..\..\EAM\view\index.cshtml"
 , Tuple.Create(Tuple.Create("", 1148), Tuple.Create("las", 1148), true)
-, Tuple.Create(Tuple.Create(" ", 1151), Tuple.Create<System.Object, System.Int32>(row.icon
+, Tuple.Create(Tuple.Create(" ", 1151), Tuple.Create<System.Object, System.Int32>(group.icon
             
             #line default
             #line hidden
@@ -161,7 +161,7 @@ WriteLiteral("></i>&nbsp; ");
 
             
             #line 31 "..\..\EAM\view\index.cshtml"
-               Write(row.group_name);
+               Write(group.group_name);
 
             
             #line default
@@ -176,7 +176,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
             
             #line 35 "..\..\EAM\view\index.cshtml"
-                     foreach (var row2 in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc" ,row.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc" ,group.id))
                     { 
 
 WriteLiteral("                        <li><a");
@@ -189,7 +189,7 @@ WriteAttribute("id", Tuple.Create(" id=\"", 1492), Tuple.Create("\"", 1522)
                                                        , Tuple.Create(Tuple.Create("", 1497), Tuple.Create("mainlink-", 1497), true)
             
             #line 37 "..\..\EAM\view\index.cshtml"
-                                              , Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(row2.id
+                                              , Tuple.Create(Tuple.Create("", 1506), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden
@@ -205,7 +205,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 1541), Tuple.Create("\"", 
                                                                               , Tuple.Create(Tuple.Create("", 1551), Tuple.Create("getComponents_baseline(", 1551), true)
             
             #line 37 "..\..\EAM\view\index.cshtml"
-                                                       , Tuple.Create(Tuple.Create("", 1574), Tuple.Create<System.Object, System.Int32>(row2.id
+                                                       , Tuple.Create(Tuple.Create("", 1574), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden
@@ -217,7 +217,7 @@ WriteLiteral(">- ");
 
             
             #line 37 "..\..\EAM\view\index.cshtml"
-                                                                                                             Write(row2.title);
+                                                                                                             Write(category.title);
 
             
             #line default
@@ -248,7 +248,7 @@ WriteLiteral(">الوضع المستهدف</h2>\r\n       \r\n");
 
             
             #line 45 "..\..\EAM\view\index.cshtml"
-       foreach (var row in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) { 
+       foreach (var group in db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ")) { 
 
 WriteLiteral("            <button");
 
@@ -260,7 +260,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 1991), Tuple.Create("\"", 2014
             
             #line 47 "..\..\EAM\view\index.cshtml"
 , Tuple.Create(Tuple.Create("", 1999), Tuple.Create("las", 1999), true)
-, Tuple.Create(Tuple.Create(" ", 2002), Tuple.Create<System.Object, System.Int32>(row.icon
+, Tuple.Create(Tuple.Create(" ", 2002), Tuple.Create<System.Object, System.Int32>(group.icon
             
             #line default
             #line hidden
@@ -271,7 +271,7 @@ WriteLiteral("></i>&nbsp; ");
 
             
             #line 47 "..\..\EAM\view\index.cshtml"
-               Write(row.group_name);
+               Write(group.group_name);
 
             
             #line default
@@ -286,7 +286,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
             
             #line 51 "..\..\EAM\view\index.cshtml"
-                     foreach (var row2 in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc" ,row.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc" ,group.id))
                     { 
 
 WriteLiteral("                        <li><a");
@@ -299,7 +299,7 @@ WriteAttribute("id", Tuple.Create(" id=\"", 2343), Tuple.Create("\"", 2371)
                                                        , Tuple.Create(Tuple.Create("", 2348), Tuple.Create("mainlink-", 2348), true)
             
             #line 53 "..\..\EAM\view\index.cshtml"
-                                              , Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(row2.id
+                                              , Tuple.Create(Tuple.Create("", 2357), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden
@@ -315,7 +315,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 2390), Tuple.Create("\"", 
                                                                             , Tuple.Create(Tuple.Create("", 2400), Tuple.Create("getComponents_target(", 2400), true)
             
             #line 53 "..\..\EAM\view\index.cshtml"
-                                                       , Tuple.Create(Tuple.Create("", 2421), Tuple.Create<System.Object, System.Int32>(row2.id
+                                                       , Tuple.Create(Tuple.Create("", 2421), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden
@@ -327,7 +327,7 @@ WriteLiteral(">- ");
 
             
             #line 53 "..\..\EAM\view\index.cshtml"
-                                                                                                             Write(row2.title);
+                                                                                                             Write(category.title);
 
             
             #line default
@@ -354,7 +354,7 @@ WriteLiteral("        <hr />\r\n\r\n");
 
             
             #line 59 "..\..\EAM\view\index.cshtml"
-        foreach (var row in db.Query("select * from ea_groups where id in (6) order by group_order asc ")) { 
+        foreach (var group in db.Query("select * from ea_groups where id in (6) order by group_order asc ")) { 
 
 WriteLiteral("            <button");
 
@@ -366,7 +366,7 @@ WriteAttribute("class", Tuple.Create(" class=\"", 2719), Tuple.Create("\"", 2742
             
             #line 60 "..\..\EAM\view\index.cshtml"
 , Tuple.Create(Tuple.Create("", 2727), Tuple.Create("las", 2727), true)
-, Tuple.Create(Tuple.Create(" ", 2730), Tuple.Create<System.Object, System.Int32>(row.icon
+, Tuple.Create(Tuple.Create(" ", 2730), Tuple.Create<System.Object, System.Int32>(group.icon
             
             #line default
             #line hidden
@@ -377,7 +377,7 @@ WriteLiteral("></i>&nbsp; ");
 
             
             #line 60 "..\..\EAM\view\index.cshtml"
-               Write(row.group_name);
+               Write(group.group_name);
 
             
             #line default
@@ -392,7 +392,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
             
             #line 64 "..\..\EAM\view\index.cshtml"
-                     foreach (var row2 in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc" ,row.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc" ,group.id))
                     { 
 
 WriteLiteral("                        <li><a");
@@ -405,7 +405,7 @@ WriteAttribute("id", Tuple.Create(" id=\"", 3071), Tuple.Create("\"", 3099)
                                                        , Tuple.Create(Tuple.Create("", 3076), Tuple.Create("mainlink-", 3076), true)
             
             #line 66 "..\..\EAM\view\index.cshtml"
-                                              , Tuple.Create(Tuple.Create("", 3085), Tuple.Create<System.Object, System.Int32>(row2.id
+                                              , Tuple.Create(Tuple.Create("", 3085), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden
@@ -421,7 +421,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 3118), Tuple.Create("\"", 
                                                                             , Tuple.Create(Tuple.Create("", 3128), Tuple.Create("getComponents_target(", 3128), true)
             
             #line 66 "..\..\EAM\view\index.cshtml"
-                                                       , Tuple.Create(Tuple.Create("", 3149), Tuple.Create<System.Object, System.Int32>(row2.id
+                                                       , Tuple.Create(Tuple.Create("", 3149), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden
@@ -433,7 +433,7 @@ WriteLiteral(">- ");
 
             
             #line 66 "..\..\EAM\view\index.cshtml"
-                                                                                                             Write(row2.title);
+                                                                                                             Write(category.title);
 
             
             #line default
