@@ -12,34 +12,34 @@ namespace ASP {
         }
 
         public override void Execute() {
-            WebMatrix.Data.Database eA = WebMatrix.Data.Database.Open("EA");
+            WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
             
             
             if (this.IsPost) {
 
                 if (!this.Request.Form["component"].IsEmpty()) {
 
-                    if (eA.QuerySingle("select * from EA_diagrams_components where diagram_id=@0 and component_id=@1", this.Request.QueryString["id"], this.Request.Form["component"]) != null) {
-                        eA.Execute("update EA_diagrams_components set baseline=1 where diagram_id=@0 and component_id=@1", this.Request.QueryString["id"], this.Request.Form["component"]);
+                    if (db.QuerySingle("select * from EA_diagrams_components where diagram_id=@0 and component_id=@1", this.Request.QueryString["id"], this.Request.Form["component"]) != null) {
+                        db.Execute("update EA_diagrams_components set baseline=1 where diagram_id=@0 and component_id=@1", this.Request.QueryString["id"], this.Request.Form["component"]);
                     } else {
-                        eA.Execute("insert into EA_diagrams_components (diagram_id,component_id,baseline,target) values (@0,@1,1,1)", this.Request.QueryString["id"], this.Request.Form["component"]);
+                        db.Execute("insert into EA_diagrams_components (diagram_id,component_id,baseline,target) values (@0,@1,1,1)", this.Request.QueryString["id"], this.Request.Form["component"]);
                     }
                 }
 
                 if (!this.Request.Form["delete_component"].IsEmpty()) {
 
-                    if (eA.QueryValue("select target_updated from EA_diagrams_components where id=@0", this.Request.Form["delete_component"]) == false) {
-                        eA.Execute("delete from EA_diagrams_components where id=@0", this.Request.Form["delete_component"]);
+                    if (db.QueryValue("select target_updated from EA_diagrams_components where id=@0", this.Request.Form["delete_component"]) == false) {
+                        db.Execute("delete from EA_diagrams_components where id=@0", this.Request.Form["delete_component"]);
 
-                        eA.Execute("delete from EA_diagrams_relations_baseline where diagram_component_id=@0", this.Request.Form["delete_component"]);
+                        db.Execute("delete from EA_diagrams_relations_baseline where diagram_component_id=@0", this.Request.Form["delete_component"]);
 
                     } else {
-                        eA.Execute("update EA_diagrams_components set baseline=0 where id=@0", this.Request.Form["delete_component"]);
+                        db.Execute("update EA_diagrams_components set baseline=0 where id=@0", this.Request.Form["delete_component"]);
 
-                        eA.Execute("delete from EA_diagrams_relations_baseline where diagram_component_id=@0", this.Request.Form["delete_component"]);
+                        db.Execute("delete from EA_diagrams_relations_baseline where diagram_component_id=@0", this.Request.Form["delete_component"]);
                     }
                 }
-                eA.Close();
+                db.Close();
             }
 
 WriteLiteral("\r\n");

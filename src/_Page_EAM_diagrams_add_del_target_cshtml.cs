@@ -24,11 +24,11 @@ namespace ASP
         public override void Execute()
         {
 WebMatrix.Data.Database db = WebMatrix.Data.Database.Open("EA");
-int g_id = 0;
+int id = 0;
 if (this.IsPost) {
     if (!this.Request.Form["diagram"].IsEmpty()) { 
         db.Execute("insert into EA_diagrams (title,category_id,baseline,target,target_updated) values (@0,@1,0,1,1)",this.Request.Form["diagram"],this.Request.QueryString["cat"]);
-        g_id = int.Parse(db.GetLastInsertId().ToString());
+        id = int.Parse(db.GetLastInsertId().ToString());
     }
 	if (!this.Request.Form["delete_diagram"].IsEmpty()) { 
         db.Execute("delete from EA_diagrams where id=@0",this.Request.Form["delete_diagram"]);
@@ -43,7 +43,7 @@ db.Close();
 #line hidden
 
 #line 19 "/EAM/diagrams/add_del_target.cshtml"
-Write(g_id);
+Write(id);
 
 #line default
 #line hidden

@@ -56,26 +56,26 @@ namespace ASP
     
     
 
-    List<long> lst = new List<long>();
+    List<long> component_ids = new List<long>();
 
     // Only relations with status 1 that are tied to baseline components of this diagram are read.
     // The page draws only the components reached through these relations, so a component with no
     // relation never appears.
-    var components = db.Query("select component1,component2 from EA_components_relations where status=1 and id in (select components_relation_id from EA_diagrams_relations_baseline where diagram_component_id in (select id from EA_diagrams_components where diagram_id=@0 and baseline=1))", diagram_id);
-    foreach (var component in components)
+    var relations = db.Query("select component1,component2 from EA_components_relations where status=1 and id in (select components_relation_id from EA_diagrams_relations_baseline where diagram_component_id in (select id from EA_diagrams_components where diagram_id=@0 and baseline=1))", diagram_id);
+    foreach (var relation in relations)
     {
 
         // The list keeps each id once because every id becomes one shape id in the diagram.
         // Contains is a linear scan, so building the list is quadratic in the number of distinct
         // ids.
-        if (!lst.Contains(component.component1))
+        if (!component_ids.Contains(relation.component1))
         {
-            lst.Add(component.component1);
+            component_ids.Add(relation.component1);
 
         }
 
-        if (!lst.Contains(component.component2)) {
-            lst.Add(component.component2);
+        if (!component_ids.Contains(relation.component2)) {
+            component_ids.Add(relation.component2);
 
         }
         
@@ -129,11 +129,11 @@ WriteLiteral(@"></div>
 
             
             #line 101 "E:\visualstudio_projects\EAcollaborate\EAM\diagrams\diagram_baseline.cshtml"
-     foreach (var item in lst)
+     foreach (var cid in component_ids)
     {
         // One query is made per component. The inner join drops a component with no matching
         // category, and then the id, name and colour lookups below act on a null row.
-        var component = db.QuerySingle("select ea_components.name,ea_components.id,ea_categories.icon,ea_categories.bg_color,ea_categories.short_title,ea_categories.corner,ea_components.category_id from ea_components inner join ea_categories on ea_components.category_id=ea_categories.id where ea_components.id=@0 ", item);
+        var component = db.QuerySingle("select ea_components.name,ea_components.id,ea_categories.icon,ea_categories.bg_color,ea_categories.short_title,ea_categories.corner,ea_components.category_id from ea_components inner join ea_categories on ea_components.category_id=ea_categories.id where ea_components.id=@0 ", cid);
 
 
 #line default
@@ -209,21 +209,21 @@ WriteLiteral("\r\n");
 
             
             #line 109 "E:\visualstudio_projects\EAcollaborate\EAM\diagrams\diagram_baseline.cshtml"
-    foreach (var item in lst)
+    foreach (var cid1 in component_ids)
     {
-        foreach (var val in lst)
+        foreach (var cid2 in component_ids)
         {
             // Every ordered pair of collected ids is checked, so n components cost n*n queries,
             // and a pair with relations both ways yields two lines. Only the first matching active
             // row is used for each direction.
-            var rl = db.QuerySingle("select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1 and status=1", item, val);
+            var crel = db.QuerySingle("select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1 and status=1", cid1, cid2);
 
-            if (rl != null)
+            if (crel != null)
             {
 
                 // The relation label comes from the category relation linked to this component
                 // relation. If none is found, the label is empty.
-                var catRelation = db.QueryValue("select relation from ea_categories_relations where id=@0", rl.categories_relation_id);
+                var catRelation = db.QueryValue("select relation from ea_categories_relations where id=@0", crel.categories_relation_id);
 
 #line default
 #line hidden
@@ -234,7 +234,7 @@ WriteLiteral("editor.data.add({ id: \"r");
             
             #line 118 "E:\visualstudio_projects\EAcollaborate\EAM\diagrams\diagram_baseline.cshtml"
 // The line id is the relation row id behind an "r", so it never equals a component's shape id.
-Write(rl.id);
+Write(crel.id);
 
 #line default
 #line hidden
@@ -242,7 +242,7 @@ WriteLiteral("\", from: ");
 
             
             #line 118 "E:\visualstudio_projects\EAcollaborate\EAM\diagrams\diagram_baseline.cshtml"
-                                         Write(item);
+                                         Write(cid1);
 
 #line default
 #line hidden
@@ -250,7 +250,7 @@ WriteLiteral(", to: ");
 
             
             #line 118 "E:\visualstudio_projects\EAcollaborate\EAM\diagrams\diagram_baseline.cshtml"
-                                                                  Write(val);
+                                                                  Write(cid2);
 
 #line default
 #line hidden
@@ -284,7 +284,7 @@ WriteLiteral("\r\n");
             #line 126 "E:\visualstudio_projects\EAcollaborate\EAM\diagrams\diagram_baseline.cshtml"
     // Auto placement runs only when at least one component was emitted. Paint still runs for an
     // empty diagram.
-    if (lst.Count > 0)
+    if (component_ids.Count > 0)
     {
 
 #line default

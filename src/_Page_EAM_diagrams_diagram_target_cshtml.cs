@@ -46,15 +46,15 @@ try {
         // components, keeping the order in which each first appears. Relations with target 6 are
         // left out here and in the line query below, so every line drawn has both of its ends on
         // the diagram.
-        foreach (var rerl in db.Query("select component1,component2 from EA_components_relations where target!=6 and id in (select components_relation_id from EA_diagrams_relations_target where diagram_component_id in (select id from EA_diagrams_components where diagram_id=@0 and target=1))",diagram_id))
+        foreach (var relation in db.Query("select component1,component2 from EA_components_relations where target!=6 and id in (select components_relation_id from EA_diagrams_relations_target where diagram_component_id in (select id from EA_diagrams_components where diagram_id=@0 and target=1))",diagram_id))
         {
-            if(!component_ids.Contains(rerl.component1))
+            if(!component_ids.Contains(relation.component1))
             {
-                component_ids.Add(rerl.component1);
+                component_ids.Add(relation.component1);
             }
-            if (!component_ids.Contains(rerl.component2))
+            if (!component_ids.Contains(relation.component2))
             {
-                component_ids.Add(rerl.component2);
+                component_ids.Add(relation.component2);
             }
         }
 
@@ -143,7 +143,7 @@ foreach (var cid1 in component_ids)
         var crel = db.QuerySingle("select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1 and target!=6", cid1, cid2);
         if (crel != null)
         {
-            var crelt = db.QueryValue("select relation from ea_categories_relations where id=@0",crel.categories_relation_id);
+            var relation_title = db.QueryValue("select relation from ea_categories_relations where id=@0",crel.categories_relation_id);
 
 #line default
 #line hidden
@@ -169,7 +169,7 @@ WriteLiteral(", to: ");
 #line hidden
 WriteLiteral(", type: \"line\", title: { text: [{ text: \"");
 
-                                                                                           Write(JsText(crelt));
+                                                                                           Write(JsText(relation_title));
 
 #line default
 #line hidden

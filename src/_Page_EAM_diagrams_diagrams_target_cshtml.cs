@@ -24,10 +24,10 @@ namespace ASP {
             
             #line 1 "EAM\diagrams\diagrams_target.cshtml"
   
-    var ss = Database.Open("EA");
+    var db = Database.Open("EA");
     try {
-    var qu_category = Request.QueryString["cat"];
-    var cat = ss.QuerySingle("select * from ea_categories where id=@0", qu_category);
+    var category_id = Request.QueryString["cat"];
+    var category = db.QuerySingle("select * from ea_categories where id=@0", category_id);
 
             
             #line default
@@ -76,7 +76,7 @@ WriteLiteral(" /></td>\r\n\r\n    </tr>\r\n\r\n");
 
             
             #line 19 "EAM\diagrams\diagrams_target.cshtml"
-    foreach (var row in ss.Query("select * from EA_diagrams where target=1 and category_id=@0 ", qu_category))
+    foreach (var row in db.Query("select * from EA_diagrams where target=1 and category_id=@0 ", category_id))
     {
 
             
@@ -181,7 +181,7 @@ WriteLiteral("\r\n</table>\r\n\r\n<script>\r\n    function edit_diagram(id) {\r\
 
             
             #line 52 "EAM\diagrams\diagrams_target.cshtml"
-                             Write(HttpUtility.JavaScriptStringEncode(qu_category));
+                             Write(HttpUtility.JavaScriptStringEncode(category_id));
 
             
             #line default
@@ -196,7 +196,7 @@ WriteLiteral(@""",
 
             
             #line 59 "EAM\diagrams\diagrams_target.cshtml"
-                                                            Write(HttpUtility.JavaScriptStringEncode(qu_category));
+                                                            Write(HttpUtility.JavaScriptStringEncode(category_id));
 
             
             #line default
@@ -225,7 +225,7 @@ WriteLiteral(@""", function (responseTxt, statusTxt, xhr) {
 
             
             #line 80 "EAM\diagrams\diagrams_target.cshtml"
-                                 Write(HttpUtility.JavaScriptStringEncode(qu_category));
+                                 Write(HttpUtility.JavaScriptStringEncode(category_id));
 
             
             #line default
@@ -238,7 +238,7 @@ WriteLiteral(@""",
 
             
             #line 86 "EAM\diagrams\diagrams_target.cshtml"
-                                                            Write(HttpUtility.JavaScriptStringEncode(qu_category));
+                                                            Write(HttpUtility.JavaScriptStringEncode(category_id));
 
             
             #line default
@@ -248,7 +248,7 @@ WriteLiteral("\");\r\n                 $(\"#panel3\").load(\"empty.cshtml\");\r\
             
             #line 115 "EAM\diagrams\diagrams_target.cshtml"
     
-        } finally { ss.Close(); }
+        } finally { db.Close(); }
 
             
             #line default

@@ -7,8 +7,9 @@ namespace ASP
     
     
     /// <summary>
-    ///EAM_diagrams_specs_diagram_baseline_cshtml class.
-    ///</summary>
+    /// The current-state components of diagram ?id, loaded into #panel3: a list to add one, and for
+    /// each component its relations, each with a box that draws it on the diagram.
+    /// </summary>
 #line hidden
     public class _Page_EAM_diagrams_specs_diagram_baseline_cshtml : System.Web.WebPages.WebPage
     {
@@ -34,8 +35,8 @@ namespace ASP
     var id = Request.QueryString["id"];
 
 
-    // _item supplies the category and the diagram id used by the component queries below.
-    var _item = db.QuerySingle("select * from EA_diagrams where id=@0", id);
+    // The diagram row supplies the category and the diagram id used by the component queries below.
+    var diagram = db.QuerySingle("select * from EA_diagrams where id=@0", id);
 
 
             
@@ -68,9 +69,9 @@ WriteLiteral(">\r\n");
                      // This offers only active components (status=1) of the diagram's category
                      // that are not already in this diagram's baseline. A component drops out of
                      // this list once added, and comes back after deletion. It filters by
-                     // _item.id, the id read from the database row, not the raw query string
+                     // diagram.id, the id read from the database row, not the raw query string
                      // value.
-                     foreach(var item in db.Query("select id,name from ea_components where status=1 and category_id=@0 and id not in (select component_id from ea_diagrams_components where diagram_id=@1 and baseline=1 )",_item.category_id,_item.id)){
+                     foreach(var item in db.Query("select id,name from ea_components where status=1 and category_id=@0 and id not in (select component_id from ea_diagrams_components where diagram_id=@1 and baseline=1 )",diagram.category_id,diagram.id)){
 
             
             #line default
@@ -176,7 +177,7 @@ WriteLiteral("</td>\r\n");
                      // This column covers relations where the diagram's category is category1. Its
                      // checkboxes list the component2 side of each active component relation
                      // starting from this component. The header shows category1_title.
-                     foreach(var cat_rel in db.Query("select * from ea_categories_relations where category1=@0 ",_item.category_id)){
+                     foreach(var cat_rel in db.Query("select * from ea_categories_relations where category1=@0 ",diagram.category_id)){
 
             
             #line default
@@ -199,13 +200,13 @@ WriteLiteral("</h4>\r\n                            <table>\r\n");
 
             
             #line 44 "EAM\diagrams\specs_diagram_baseline.cshtml"
-                                 foreach(var comp_ids in db.Query("select ea_components_relations.id,component2,ea_components.name from ea_components_relations inner join ea_components on ea_components_relations.component2=ea_components.id where categories_relation_id=@0 and component1=@1  and ea_components_relations.status=1",cat_rel.id,item.component_id)){
+                                 foreach(var rel in db.Query("select ea_components_relations.id,component2,ea_components.name from ea_components_relations inner join ea_components on ea_components_relations.component2=ea_components.id where categories_relation_id=@0 and component1=@1  and ea_components_relations.status=1",cat_rel.id,item.component_id)){
 
                                      // A matching baseline relation row for this diagram component
                                      // and component relation marks the checkbox as checked.
                                      // Nothing else stores that state. This runs one query per
                                      // checkbox.
-                                     var relation_item =db.QuerySingle("select * from EA_diagrams_relations_baseline where diagram_component_id=@0 and components_relation_id=@1",item.id,comp_ids.id);
+                                     var relation_item =db.QuerySingle("select * from EA_diagrams_relations_baseline where diagram_component_id=@0 and components_relation_id=@1",item.id,rel.id);
 
             
             #line default
@@ -226,7 +227,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 3166), Tuple.Create("\"", 
 , Tuple.Create(Tuple.Create("", 3207), Tuple.Create(",", 3207), true)
             
             #line 45 "EAM\diagrams\specs_diagram_baseline.cshtml"
-     , Tuple.Create(Tuple.Create("", 3208), Tuple.Create<System.Object, System.Int32>(comp_ids.id
+     , Tuple.Create(Tuple.Create("", 3208), Tuple.Create<System.Object, System.Int32>(rel.id
             
             #line default
             #line hidden
@@ -261,7 +262,7 @@ WriteLiteral(" /></td><td>");
 
             
             #line 46 "EAM\diagrams\specs_diagram_baseline.cshtml"
-                                                            Write(comp_ids.name);
+                                                            Write(rel.name);
 
             
             #line default
@@ -293,7 +294,7 @@ WriteLiteral("                    ");
                // This column covers the reverse direction: relations where the diagram's category
                // is category2. It lists the component1 side of relations ending at this component,
                // so each relation type is shown from both ends.
-               foreach(var cat_rel in db.Query("select * from ea_categories_relations where category2=@0 ",_item.category_id)){
+               foreach(var cat_rel in db.Query("select * from ea_categories_relations where category2=@0 ",diagram.category_id)){
 
             
             #line default
@@ -316,9 +317,9 @@ WriteLiteral("</h4>\r\n                            <table>\r\n");
 
             
             #line 55 "EAM\diagrams\specs_diagram_baseline.cshtml"
-                                 foreach(var comp_ids in db.Query("select ea_components_relations.id,component1,ea_components.name from ea_components_relations inner join ea_components on ea_components_relations.component1=ea_components.id where categories_relation_id=@0 and component2=@1 and ea_components_relations.status=1",cat_rel.id,item.component_id)){
+                                 foreach(var rel in db.Query("select ea_components_relations.id,component1,ea_components.name from ea_components_relations inner join ea_components on ea_components_relations.component1=ea_components.id where categories_relation_id=@0 and component2=@1 and ea_components_relations.status=1",cat_rel.id,item.component_id)){
 
-                                     var relation_item =db.QuerySingle("select * from EA_diagrams_relations_baseline where diagram_component_id=@0 and components_relation_id=@1",item.id,comp_ids.id);
+                                     var relation_item =db.QuerySingle("select * from EA_diagrams_relations_baseline where diagram_component_id=@0 and components_relation_id=@1",item.id,rel.id);
 
             
             #line default
@@ -339,7 +340,7 @@ WriteAttribute("onclick", Tuple.Create("  onclick=\"", 4495), Tuple.Create("\"",
 , Tuple.Create(Tuple.Create("", 4537), Tuple.Create(",", 4537), true)
             
             #line 56 "EAM\diagrams\specs_diagram_baseline.cshtml"
-     , Tuple.Create(Tuple.Create("", 4538), Tuple.Create<System.Object, System.Int32>(comp_ids.id
+     , Tuple.Create(Tuple.Create("", 4538), Tuple.Create<System.Object, System.Int32>(rel.id
             
             #line default
             #line hidden
@@ -371,7 +372,7 @@ WriteLiteral(" /></td><td>");
 
             
             #line 57 "EAM\diagrams\specs_diagram_baseline.cshtml"
-                                                            Write(comp_ids.name);
+                                                            Write(rel.name);
 
             
             #line default

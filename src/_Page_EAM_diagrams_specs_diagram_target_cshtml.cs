@@ -47,18 +47,18 @@ WriteLiteral(">\r\n");
 
  // The list holds only components of the diagram's own category that are not yet in its target
  // set, so the same component can't be picked twice here.
- foreach (var i in db.Query("select id,name from ea_components where ea_components.target!=6 and category_id=@0 and id not in (select component_id from ea_diagrams_components where diagram_id=@1 and ea_diagrams_components.target=1 )",diagram.category_id,diagram.id)) {
+ foreach (var item in db.Query("select id,name from ea_components where ea_components.target!=6 and category_id=@0 and id not in (select component_id from ea_diagrams_components where diagram_id=@1 and ea_diagrams_components.target=1 )",diagram.category_id,diagram.id)) {
 
 WriteLiteral("                        <option");
 
 WriteAttribute("value", Tuple.Create(" value=\"", 1103), Tuple.Create("\"", 1119)
-, Tuple.Create(Tuple.Create("", 1111), Tuple.Create<System.Object, System.Int32>(i.id
+, Tuple.Create(Tuple.Create("", 1111), Tuple.Create<System.Object, System.Int32>(item.id
 , 1111), false)
 );
 
 WriteLiteral(">");
 
-Write(i.name);
+Write(item.name);
 
 WriteLiteral("</option>\r\n");
 
@@ -78,9 +78,9 @@ WriteLiteral(" class=\"component_properties\"");
 
 WriteLiteral(">\r\n");
 
- // Each row is one ea_diagrams_components record. Here i.id is that record's id, not the component
- // id; i.component_id is the component id.
- foreach (var i in db.Query("select ea_components.name,ea_diagrams_components.id,ea_diagrams_components.component_id from ea_diagrams_components inner join ea_components on ea_diagrams_components.component_id = ea_components.id where ea_diagrams_components.diagram_id=@0 and ea_diagrams_components.target=1",diagram_id)) 
+ // Each row is one ea_diagrams_components record. Here item.id is that record's id, not the component
+ // id; item.component_id is the component id.
+ foreach (var item in db.Query("select ea_components.name,ea_diagrams_components.id,ea_diagrams_components.component_id from ea_diagrams_components inner join ea_components on ea_diagrams_components.component_id = ea_components.id where ea_diagrams_components.diagram_id=@0 and ea_diagrams_components.target=1",diagram_id)) 
             {
 
 
@@ -94,7 +94,7 @@ WriteLiteral("><button");
 // itself.
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 1883), Tuple.Create("\"", 1921)
 , Tuple.Create(Tuple.Create("", 1893), Tuple.Create("del_component(", 1893), true)
-, Tuple.Create(Tuple.Create("", 1907), Tuple.Create<System.Object, System.Int32>(i.id
+, Tuple.Create(Tuple.Create("", 1907), Tuple.Create<System.Object, System.Int32>(item.id
 , 1907), false)
 , Tuple.Create(Tuple.Create("", 1920), Tuple.Create(")", 1920), true)
 );
@@ -110,7 +110,7 @@ WriteLiteral(" style=\"vertical-align: top; white-space: nowrap; border-left: 1p
 
 WriteLiteral(">");
 
-Write(i.name);
+Write(item.name);
 
 WriteLiteral("</td>\r\n");
 
@@ -120,7 +120,7 @@ WriteLiteral("</td>\r\n");
                      // Relations are stored one way. This loop covers category relations where the
                      // diagram's category is category1, and lists each component2 linked to this
                      // component.
-                     foreach (var j in db.Query("select * from ea_categories_relations where category1=@0 ",diagram.category_id)) 
+                     foreach (var cat_rel in db.Query("select * from ea_categories_relations where category1=@0 ",diagram.category_id)) 
                      {
 
 
@@ -130,17 +130,17 @@ WriteLiteral(" style=\"vertical-align: top; white-space: nowrap;border-left:1px 
 
 WriteLiteral(">\r\n                            <h4>");
 
-Write(j.category1_title);
+Write(cat_rel.category1_title);
 
 WriteLiteral("</h4>\r\n                            <table>\r\n");
 
  // These are only relations where this component is component1 under this category relation.
- foreach (var rel in db.Query("select ea_components_relations.id,component2,ea_components.name from ea_components_relations inner join ea_components on ea_components_relations.component2=ea_components.id where categories_relation_id=@0 and component1=@1  and ea_components_relations.target!=6",j.id,i.component_id)) {
+ foreach (var rel in db.Query("select ea_components_relations.id,component2,ea_components.name from ea_components_relations inner join ea_components on ea_components_relations.component2=ea_components.id where categories_relation_id=@0 and component1=@1  and ea_components_relations.target!=6",cat_rel.id,item.component_id)) {
 
                                     // A relation counts as ticked when a target row exists for
                                     // this diagram component and relation. With no row, the box
                                     // starts unticked.
-                                    var r1=db.QuerySingle("select * from EA_diagrams_relations_target where diagram_component_id=@0 and components_relation_id=@1",i.id,rel.id);
+                                    var relation_item=db.QuerySingle("select * from EA_diagrams_relations_target where diagram_component_id=@0 and components_relation_id=@1",item.id,rel.id);
 
 WriteLiteral("                                    <tr><td><input");
 
@@ -150,7 +150,7 @@ WriteLiteral(" type=\"checkbox\"");
 // relation.
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 3187), Tuple.Create("\"", 3239)
 , Tuple.Create(Tuple.Create("", 3197), Tuple.Create("add_relation(this,", 3197), true)
-, Tuple.Create(Tuple.Create("", 3215), Tuple.Create<System.Object, System.Int32>(i.id
+, Tuple.Create(Tuple.Create("", 3215), Tuple.Create<System.Object, System.Int32>(item.id
 , 3215), false)
 , Tuple.Create(Tuple.Create("", 3228), Tuple.Create(",", 3228), true)
 , Tuple.Create(Tuple.Create("", 3229), Tuple.Create<System.Object, System.Int32>(rel.id
@@ -161,7 +161,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 3187), Tuple.Create("\"", 
 WriteLiteral(" ");
 
  // "checked" must be written before " />" closes the input, or the browser ignores it.
- if (r1!=null) {
+ if (relation_item!=null) {
 
 WriteLiteral(" ");
 
@@ -189,7 +189,7 @@ WriteLiteral("                    ");
 
  // This mirrors the loop above for relations where the diagram's category is category2, listing
  // each component1. A category related to itself shows up in both loops.
- foreach (var j in db.Query("select * from ea_categories_relations where category2=@0 ",diagram.category_id)) {
+ foreach (var cat_rel in db.Query("select * from ea_categories_relations where category2=@0 ",diagram.category_id)) {
 
 WriteLiteral("                        <td");
 
@@ -197,14 +197,14 @@ WriteLiteral(" style=\"vertical-align: top; white-space: nowrap; border-left: 1p
 
 WriteLiteral(">\r\n                            <h4>");
 
-Write(j.category2_title);
+Write(cat_rel.category2_title);
 
 WriteLiteral("</h4>\r\n                            <table>\r\n");
 
  // The columns match the first loop but with component1 and component2 swapped.
- foreach (var rel in db.Query("select ea_components_relations.id,component1,ea_components.name from ea_components_relations inner join ea_components on ea_components_relations.component1=ea_components.id where categories_relation_id=@0 and component2=@1 and ea_components_relations.target!=6",j.id,i.component_id)) {
+ foreach (var rel in db.Query("select ea_components_relations.id,component1,ea_components.name from ea_components_relations inner join ea_components on ea_components_relations.component1=ea_components.id where categories_relation_id=@0 and component2=@1 and ea_components_relations.target!=6",cat_rel.id,item.component_id)) {
 
-  var r2=db.QuerySingle("select * from EA_diagrams_relations_target where diagram_component_id=@0 and components_relation_id=@1",i.id,rel.id);
+  var relation_item=db.QuerySingle("select * from EA_diagrams_relations_target where diagram_component_id=@0 and components_relation_id=@1",item.id,rel.id);
 
 WriteLiteral("                                    <tr><td><input");
 
@@ -212,7 +212,7 @@ WriteLiteral(" type=\"checkbox\"");
 
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 4519), Tuple.Create("\"", 4571)
 , Tuple.Create(Tuple.Create("", 4529), Tuple.Create("add_relation(this,", 4529), true)
-, Tuple.Create(Tuple.Create("", 4547), Tuple.Create<System.Object, System.Int32>(i.id
+, Tuple.Create(Tuple.Create("", 4547), Tuple.Create<System.Object, System.Int32>(item.id
 , 4547), false)
 , Tuple.Create(Tuple.Create("", 4560), Tuple.Create(",", 4560), true)
 , Tuple.Create(Tuple.Create("", 4561), Tuple.Create<System.Object, System.Int32>(rel.id
@@ -222,7 +222,7 @@ WriteAttribute("onclick", Tuple.Create(" onclick=\"", 4519), Tuple.Create("\"", 
 
 WriteLiteral(" ");
 
- if (r2!=null) {
+ if (relation_item!=null) {
 
 WriteLiteral(" ");
 
