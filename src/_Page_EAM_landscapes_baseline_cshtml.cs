@@ -33,9 +33,9 @@ namespace ASP
   
     var db=Database.Open("EA");
     try {
-    var str = Request.QueryString["cat"];
-    var cat= db.QuerySingle("select * from ea_categories where id=@0", str);
-                var rows = db.Query("select id,name,status,target from EA_components  where category_id=@0 and status=1 ", str);
+    var cat = Request.QueryString["cat"];
+    var category= db.QuerySingle("select * from ea_categories where id=@0", cat);
+                var rows = db.Query("select id,name,status,target from EA_components  where category_id=@0 and status=1 ", cat);
 
             
             #line default
@@ -44,7 +44,7 @@ WriteLiteral("\r\n<h1>");
 
             
             #line 10 "~/EAM/landscapes/baseline.cshtml"
-Write(cat?.title);
+Write(category?.title);
 
             
             #line default
@@ -88,7 +88,7 @@ WriteAttribute("style", Tuple.Create(" style=\"", 506), Tuple.Create("\"", 585)
 , Tuple.Create(Tuple.Create("", 514), Tuple.Create("background-color:", 514), true)
             
             #line 13 "~/EAM/landscapes/baseline.cshtml"
-                                                                   , Tuple.Create(Tuple.Create("", 531), Tuple.Create<System.Object, System.Int32>(cat.bg_color
+                                                                   , Tuple.Create(Tuple.Create("", 531), Tuple.Create<System.Object, System.Int32>(category.bg_color
             
             #line default
             #line hidden
@@ -96,7 +96,7 @@ WriteAttribute("style", Tuple.Create(" style=\"", 506), Tuple.Create("\"", 585)
 , Tuple.Create(Tuple.Create("", 549), Tuple.Create(";border-radius:", 549), true)
             
             #line 13 "~/EAM/landscapes/baseline.cshtml"
-                                                                                                             , Tuple.Create(Tuple.Create("", 564), Tuple.Create<System.Object, System.Int32>(cat.corner
+                                                                                                             , Tuple.Create(Tuple.Create("", 564), Tuple.Create<System.Object, System.Int32>(category.corner
             
             #line default
             #line hidden
@@ -124,7 +124,7 @@ WriteAttribute("src", Tuple.Create(" src=\"", 709), Tuple.Create("\"", 747)
 , Tuple.Create(Tuple.Create("", 715), Tuple.Create("/assets/icons/", 715), true)
             
             #line 13 "~/EAM/landscapes/baseline.cshtml"
-                                                                                                                    , Tuple.Create(Tuple.Create("", 729), Tuple.Create<System.Object, System.Int32>(cat.id
+                                                                                                                    , Tuple.Create(Tuple.Create("", 729), Tuple.Create<System.Object, System.Int32>(category.id
             
             #line default
             #line hidden

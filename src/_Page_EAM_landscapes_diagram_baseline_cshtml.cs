@@ -100,23 +100,23 @@ var db = Database.Open("EA");
     List<long> selected_ids = new List<long>();
     selected_ids.Add(long.Parse(id)); // the main child id
     // Loop in the source components relations
-    foreach (var test in comp_rels_src
+    foreach (var relation in comp_rels_src
     )
     {
         // Add the found ids to the list
-        if (!selected_ids.Contains(test.component2))
+        if (!selected_ids.Contains(relation.component2))
         {
-            selected_ids.Add(test.component2);
+            selected_ids.Add(relation.component2);
         }
     }
     // Loop in the destination components relations
-    foreach (var test1 in comp_rels_dest
+    foreach (var relation in comp_rels_dest
     )
     {
         // Add the found ids to the list
-        if (!selected_ids.Contains(test1.component1))
+        if (!selected_ids.Contains(relation.component1))
         {
-            selected_ids.Add(test1.component1);
+            selected_ids.Add(relation.component1);
         }
     }
 
@@ -209,7 +209,7 @@ WriteLiteral("\r\n");
                 var relation = db.QuerySingle(@"select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1 and status=1", selected_id1, selected_id2);
                 if (relation != null)
                 {
-                    var relation_mean = db.QueryValue(@"select relation from ea_categories_relations where id=@0", relation.categories_relation_id);
+                    var relation_title = db.QueryValue(@"select relation from ea_categories_relations where id=@0", relation.categories_relation_id);
 
 #line default
 #line hidden
@@ -228,7 +228,7 @@ Write(selected_id2);
 
 WriteLiteral(", type: \"line\", title: { text: [{ text: \"");
 
-WriteLiteral(JsHtmlString(relation_mean));
+WriteLiteral(JsHtmlString(relation_title));
 
 WriteLiteral("\" }] } });");
 

@@ -41,10 +41,10 @@ var id=Request.QueryString["id"];
 
     // Links where this component is component1; the other end is component2. Links with target 6
     // are left out here and in the pair lookup below, so both must change together.
-    var entities = db.Query("select * from ea_components_relations where component1=@0 and target!=6",id);
+    var comp_rels_src = db.Query("select * from ea_components_relations where component1=@0 and target!=6",id);
 
     // Links where this component is component2; the other end is component1.
-    var entities2 = db.Query("select * from ea_components_relations where component2=@0 and target!=6",id);
+    var comp_rels_dest = db.Query("select * from ea_components_relations where component2=@0 and target!=6",id);
 
     List<long> linked = new List<long>();
 
@@ -53,25 +53,25 @@ var id=Request.QueryString["id"];
     linked.Add(long.Parse(id));
 
 
-    foreach(var entity in entities)
+    foreach(var relation in comp_rels_src)
     {
         
 
         // The Contains check keeps each component once, so a neighbour linked both ways or by
         // several links gets a single box and a single add call with its id.
-        if(!linked.Contains(entity.component2))
+        if(!linked.Contains(relation.component2))
         {
-              linked.Add(entity.component2);
+              linked.Add(relation.component2);
        }
     }
 
 
-    foreach (var entity in entities2)
+    foreach (var relation in comp_rels_dest)
     {
      
-        if (!linked.Contains(entity.component1))
+        if (!linked.Contains(relation.component1))
         {
-              linked.Add(entity.component1);
+              linked.Add(relation.component1);
        }
     }
 
@@ -99,11 +99,11 @@ WriteLiteral("></div>\r\n\r\n<script>\r\n    var editor = new dhx.Diagram(\"edit
 
 
 
-  foreach(var entity in linked)
+  foreach(var cid in linked)
   {
-      // The inner join drops components without a matching category, and item is then null, so
-      // reading item.id throws.
-      var item = db.QuerySingle("select ea_components.name,ea_components.id,ea_categories.icon,ea_categories.bg_color,ea_categories.short_title,ea_categories.corner,ea_components.category_id from ea_components inner join ea_categories on ea_components.category_id=ea_categories.id where ea_components.id=@0 ",entity);
+      // The inner join drops components without a matching category, and component is then null,
+      // so reading component.id throws.
+      var component = db.QuerySingle("select ea_components.name,ea_components.id,ea_categories.icon,ea_categories.bg_color,ea_categories.short_title,ea_categories.corner,ea_components.category_id from ea_components inner join ea_categories on ea_components.category_id=ea_categories.id where ea_components.id=@0 ",cid);
         
 WriteLiteral("     ");
 
@@ -113,7 +113,7 @@ WriteLiteral("editor.data.add({ id: ");
             #line 76 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
                                // Ids are written unquoted as JavaScript numbers; lines below refer
                                // to boxes by these same values in from and to.
-                               Write(item.id);
+                               Write(component.id);
 
             
             #line default
@@ -122,7 +122,7 @@ WriteLiteral(", type: \"EAComponent\", text: \"");
 
             
             #line 76 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
-                                                        WriteLiteral(JsText(item.name));
+                                                        WriteLiteral(JsText(component.name));
 
             
             #line default
@@ -131,7 +131,7 @@ WriteLiteral("\", color: \"");
 
             
             #line 76 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
-                                                                            WriteLiteral(JsText(item.bg_color));
+                                                                            WriteLiteral(JsText(component.bg_color));
 
             
             #line default
@@ -143,7 +143,7 @@ WriteLiteral("\", link: \"");
                                                                                                   // The link value becomes the data attribute of the
                                                                                                   // box anchor, read by the click handler to reload
                                                                                                   // the diagram around that component.
-                                                                                                  Write(item.id);
+                                                                                                  Write(component.id);
 
             
             #line default
@@ -152,7 +152,7 @@ WriteLiteral("\", corner: \"");
 
             
             #line 76 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
-                                                                                                                         WriteLiteral(JsText(item.corner));
+                                                                                                                         WriteLiteral(JsText(component.corner));
 
             
             #line default
@@ -163,7 +163,7 @@ WriteLiteral("\", cat: \"");
             #line 76 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
                                                                                                                                                      // The category id also names the icon file under
                                                                                                                                                      // /assets/icons.
-                                                                                                                                                     WriteLiteral(JsText(item.category_id));
+                                                                                                                                                     WriteLiteral(JsText(component.category_id));
 
             
             #line default
@@ -179,20 +179,20 @@ WriteLiteral("\r\n\r\n");
 
 
 
-  foreach (var entity in linked)
+  foreach (var cid1 in linked)
   {
-      foreach (var entity2 in linked)
+      foreach (var cid2 in linked)
       {
           // Every ordered pair of linked components is checked, including neighbour-to-neighbour
           // and a component with itself, so links among the neighbours are drawn too; with n
           // components this runs n*n queries, e.g. 5 components give 25 lookups.
-          var co = db.QuerySingle("select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1  and target!=6",entity,entity2);
+          var crel = db.QuerySingle("select id,categories_relation_id from EA_components_relations where component1=@0 and component2=@1  and target!=6",cid1,cid2);
 
-          if(co!= null)
+          if(crel!= null)
           {
               // The link label is the relation text of its category relation; a missing row gives
               // an empty label.
-              var cat = db.QueryValue("select relation from ea_categories_relations where id=@0", co.categories_relation_id);
+              var relation_title = db.QueryValue("select relation from ea_categories_relations where id=@0", crel.categories_relation_id);
 
 
 WriteLiteral("                   ");
@@ -201,7 +201,7 @@ WriteLiteral("editor.data.add({ id: \"r");
 
                     
                     #line 101 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
-                           Write(co.id);
+                           Write(crel.id);
 
                     
                     #line default
@@ -210,7 +210,7 @@ WriteLiteral("\", from: ");
 
                     
                     #line 101 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
-                                       Write(entity);
+                                       Write(cid1);
 
                     
                     #line default
@@ -219,7 +219,7 @@ WriteLiteral(", to: ");
 
                     
                     #line 101 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
-                                                 Write(entity2);
+                                                 Write(cid2);
 
                     
                     #line default
@@ -228,7 +228,7 @@ WriteLiteral(", type: \"line\", title: { text: [{ text: \"");
 
                     
                     #line 101 "C:\xampp\htdocs\Views\EAM\landscapes\diagram_target.cshtml"
-                                                                            WriteLiteral(JsText(cat));
+                                                                            WriteLiteral(JsText(relation_title));
 
                     
                     #line default

@@ -30,14 +30,14 @@ namespace ASP
     var cat = Request.QueryString["cat"];
     // QuerySingle yields null when no category matches (or "cat" is absent), and the title below
     // is then empty.
-    var row = db.QuerySingle("select * from ea_categories where id=@0", cat);
+    var category = db.QuerySingle("select * from ea_categories where id=@0", cat);
     // Only components whose target is not 6 are listed. Both queries pass "cat" as a parameter, so
     // it never becomes part of the SQL text.
-    var data=db.Query("select id,name,status,target from EA_components  where category_id=@0 and target!=6 ", cat);
+    var components=db.Query("select id,name,status,target from EA_components  where category_id=@0 and target!=6 ", cat);
 
 WriteLiteral("\r\n<h1>");
 
- Write(row?.title);
+ Write(category?.title);
 
 WriteLiteral("</h1>\r\n\r\n<div");
 
@@ -45,7 +45,7 @@ WriteLiteral(" style=\"display:block;clear:both;\"");
 
 WriteLiteral(">\r\n");
 
-     foreach (var x in data)
+     foreach (var component in components)
 {
 
 WriteLiteral("        <a");
@@ -56,7 +56,7 @@ WriteLiteral(" href=\"#\"");
 // JavaScript literal.
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 449), Tuple.Create("\"", 479)
          , Tuple.Create(Tuple.Create("", 459), Tuple.Create("getDiagram(", 459), true)
-         , Tuple.Create(Tuple.Create("", 470), Tuple.Create<System.Object, System.Int32>(x.id, 470), false)
+         , Tuple.Create(Tuple.Create("", 470), Tuple.Create<System.Object, System.Int32>(component.id, 470), false)
          , Tuple.Create(Tuple.Create("", 478), Tuple.Create(")", 478), true)
 );
 
@@ -68,9 +68,9 @@ WriteLiteral(" class=\"DItem DItem2\"");
 // of 4 renders "border-radius:4px;".
 WriteAttribute("style", Tuple.Create(" style=\"", 507), Tuple.Create("\"", 586)
          , Tuple.Create(Tuple.Create("", 515), Tuple.Create("background-color:", 515), true)
-         , Tuple.Create(Tuple.Create("", 532), Tuple.Create<System.Object, System.Int32>(row.bg_color, 532), false)
+         , Tuple.Create(Tuple.Create("", 532), Tuple.Create<System.Object, System.Int32>(category.bg_color, 532), false)
          , Tuple.Create(Tuple.Create("", 550), Tuple.Create(";border-radius:", 550), true)
-         , Tuple.Create(Tuple.Create("", 565), Tuple.Create<System.Object, System.Int32>(row.corner, 565), false)
+         , Tuple.Create(Tuple.Create("", 565), Tuple.Create<System.Object, System.Int32>(category.corner, 565), false)
          , Tuple.Create(Tuple.Create("", 583), Tuple.Create("px;", 583), true)
 );
 
@@ -80,7 +80,7 @@ WriteLiteral(" style=\"margin-right:30px;\"");
 
 WriteLiteral(">");
 
-                                                                                                                 Write(x.name);
+                                                                                                                 Write(component.name);
 
 WriteLiteral("</span><img");
 
@@ -90,7 +90,7 @@ WriteLiteral(" style=\"position:absolute;top:2px;right:2px;width:25px;height:25p
 // /assets/icons/3.svg.
 WriteAttribute("src", Tuple.Create(" src=\"", 710), Tuple.Create("\"", 748)
          , Tuple.Create(Tuple.Create("", 716), Tuple.Create("/assets/icons/", 716), true)
-         , Tuple.Create(Tuple.Create("", 730), Tuple.Create<System.Object, System.Int32>(row.id, 730), false)
+         , Tuple.Create(Tuple.Create("", 730), Tuple.Create<System.Object, System.Int32>(category.id, 730), false)
          , Tuple.Create(Tuple.Create("", 744), Tuple.Create(".svg", 744), true)
 );
 

@@ -29,33 +29,33 @@ namespace ASP
             Database db = Database.Open("EA");
 
 
-            var request = Request.QueryString["cat"];
+            var cat = Request.QueryString["cat"];
 
-            var col_cat = db.QuerySingle(
+            var relation = db.QuerySingle(
                 "select * from ea_categories_relations where id=@0",
-                request);
+                cat);
             var cat1 = db.QueryValue(
                     "select title from ea_categories where id =@0",
-                    col_cat.category1);
+                    relation.category1);
 
             var cat2 = db.QueryValue(
                     "select title from ea_categories where id =@0",
-                    col_cat.category2);
+                    relation.category2);
 
             var category1_rows = db.Query(
                         "select id,name from ea_components where category_id=@0",
-                        col_cat.category1);
+                        relation.category1);
 
 
 
             var category2_rows = db.Query(
                         "select id,name from ea_components where category_id=@0",
-                        col_cat.category2);
+                        relation.category2);
 
 
             var relations = db.Query(
                         "select component1,component2 from ea_components_relations where categories_relation_id=@0 and status=1",
-                        request);
+                        cat);
 
 
 
@@ -91,7 +91,7 @@ namespace ASP
 ");
 
 
-foreach(var categorr2 in category2_rows)
+foreach(var component2 in category2_rows)
 {
 
 WriteLiteral("                <th");
@@ -101,7 +101,7 @@ WriteLiteral(" style=\"writing-mode: vertical-lr;text-orientation:mixed;\"");
 WriteLiteral(" id=\"th_");
 
 
-Write(categorr2.id);
+Write(component2.id);
 
 
 WriteLiteral("\"");
@@ -109,7 +109,7 @@ WriteLiteral("\"");
 WriteLiteral(">");
 
 
-Write(categorr2.name);
+Write(component2.name);
 
 
 WriteLiteral("</th>\r\n");
@@ -121,7 +121,7 @@ WriteLiteral("</th>\r\n");
             WriteLiteral("    </tr>\r\n");
 
 
-foreach(var cat1row in category1_rows) { 
+foreach(var component1 in category1_rows) { 
 
 WriteLiteral("                <tr>\r\n                    <th");
 
@@ -130,7 +130,7 @@ WriteLiteral(" scope=\"row\"");
 WriteLiteral("  id=\"");
 
 
-Write("th_"+cat1row.id);
+Write("th_"+component1.id);
 
 
 WriteLiteral("\"");
@@ -138,13 +138,13 @@ WriteLiteral("\"");
 WriteLiteral(">");
 
 
-Write(cat1row.name);
+Write(component1.name);
 
 
 WriteLiteral("</th>\r\n");
 
 
-foreach(var setcat in category2_rows) {
+foreach(var component2 in category2_rows) {
 
   
   WriteLiteral("                        <td><div");
@@ -152,7 +152,7 @@ foreach(var setcat in category2_rows) {
   WriteLiteral("  id=\"");
 
 
-  Write("check-"+cat1row.id+"-"+setcat.id);
+  Write("check-"+component1.id+"-"+component2.id);
     
 
   WriteLiteral("\"");
@@ -160,13 +160,13 @@ foreach(var setcat in category2_rows) {
   WriteLiteral(" onmouseover=\"highlight(");
 
 
-  Write(cat1row.id);
+  Write(component1.id);
 
 
   WriteLiteral(",");
 
 
-  Write(setcat.id);
+  Write(component2.id);
 
 
   WriteLiteral(")\"");

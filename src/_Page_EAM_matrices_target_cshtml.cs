@@ -40,21 +40,21 @@ namespace ASP
 
             var cat = Request.QueryString["cat"];
 
-            // The cat query-string value is the id of a categories relation. If it is not, row is
-            // null and the matrix below is empty.
-            var row = db.QuerySingle("select * from ea_categories_relations where id=@0",cat);
+            // The cat query-string value is the id of a categories relation. If it is not, relation
+            // is null and the matrix below is empty.
+            var relation = db.QuerySingle("select * from ea_categories_relations where id=@0",cat);
 
-            var cat1 = db.QueryValue("select title from ea_categories where id =@0",(object)row?.category1);
+            var cat1 = db.QueryValue("select title from ea_categories where id =@0",(object)relation?.category1);
 
-            var cat2 = db.QueryValue("select title from ea_categories where id =@0", (object)row?.category2);
+            var cat2 = db.QueryValue("select title from ea_categories where id =@0", (object)relation?.category2);
 
-            var components1= db.Query("select id,name from ea_components where category_id=@0", (object)row?.category1);
+            var components1= db.Query("select id,name from ea_components where category_id=@0", (object)relation?.category1);
 
-            var components2 = db.Query("select id,name from ea_components where category_id=@0", (object)row?.category2);
+            var components2 = db.Query("select id,name from ea_components where category_id=@0", (object)relation?.category2);
 
             // Only pairs of this relation are read, and pairs with target 6 are left out, so they
             // are never marked. Each pair is turned into one script line below.
-            var ar0 = db.Query("select component1,component2 from ea_components_relations where categories_relation_id=@0 and target!=6", cat);
+            var relations = db.Query("select component1,component2 from ea_components_relations where categories_relation_id=@0 and target!=6", cat);
 
             
             #line default
@@ -97,7 +97,7 @@ WriteLiteral("</h1>\r\n        </th>\r\n");
              // Header columns come from the same components2 result that the inner cell loop
              // walks. Cells therefore line up with their headers in the same order, with no sort
              // needed.
-             foreach (var item in components2)
+             foreach (var component2 in components2)
             {
 
             
@@ -111,14 +111,14 @@ WriteLiteral(" style=\"writing-mode: vertical-lr;text-orientation:mixed;\"");
 // This lets highlight(a, b) find the row header and the column header by id alone.
 WriteAttribute("id", Tuple.Create(" id=\"", 1090), Tuple.Create("\"", 1107)
             , Tuple.Create(Tuple.Create("", 1095), Tuple.Create("th_", 1095), true)
-            , Tuple.Create(Tuple.Create("", 1098), Tuple.Create<System.Object, System.Int32>(item.id
+            , Tuple.Create(Tuple.Create("", 1098), Tuple.Create<System.Object, System.Int32>(component2.id
             , 1098), false)
             );
 
 WriteLiteral(">");
 
 #line 40 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
-                                                                 Write(item.name);
+                                                                 Write(component2.name);
 
             
             #line default
@@ -139,7 +139,7 @@ WriteLiteral("    </tr>\r\n");
 #line 44 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
      // There is one row per category1 component. With no components in either category, the table
      // has only the title header.
-     foreach (var item in components1)
+     foreach (var component1 in components1)
     {
 
             
@@ -151,14 +151,14 @@ WriteLiteral(" scope=\"row\"");
 
 WriteAttribute("id", Tuple.Create("  id=\"", 1265), Tuple.Create("\"", 1283)
             , Tuple.Create(Tuple.Create("", 1271), Tuple.Create("th_", 1271), true)
-            , Tuple.Create(Tuple.Create("", 1274), Tuple.Create<System.Object, System.Int32>(item.id
+            , Tuple.Create(Tuple.Create("", 1274), Tuple.Create<System.Object, System.Int32>(component1.id
             , 1274), false)
             );
 
 WriteLiteral(">");
 
 #line 47 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
-                                                       Write(item.name);
+                                                       Write(component1.name);
 
             
             #line default
@@ -167,7 +167,7 @@ WriteLiteral("</th>\r\n");
 
 
 #line 48 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
-                     foreach (var i in components2)
+                     foreach (var component2 in components2)
                     {
 
             
@@ -180,10 +180,10 @@ WriteLiteral("                        <td><div");
 // places. For example, a row id of 12 and a column id of 40 give check-12-40.
 WriteAttribute("id", Tuple.Create("  id=\"", 1415), Tuple.Create("\"", 1450)
             , Tuple.Create(Tuple.Create("", 1421), Tuple.Create("check-", 1421), true)
-            , Tuple.Create(Tuple.Create("", 1427), Tuple.Create<System.Object, System.Int32>(item.id
+            , Tuple.Create(Tuple.Create("", 1427), Tuple.Create<System.Object, System.Int32>(component1.id
             , 1427), false)
             , Tuple.Create(Tuple.Create("", 1438), Tuple.Create("-", 1438), true)
-            , Tuple.Create(Tuple.Create("", 1439), Tuple.Create<System.Object, System.Int32>(i.id
+            , Tuple.Create(Tuple.Create("", 1439), Tuple.Create<System.Object, System.Int32>(component2.id
             , 1439), false)
             );
 
@@ -191,10 +191,10 @@ WriteAttribute("id", Tuple.Create("  id=\"", 1415), Tuple.Create("\"", 1450)
 // so their order does not change the result.
 WriteAttribute("onmouseover", Tuple.Create(" onmouseover=\"", 1451), Tuple.Create("\"", 1495)
             , Tuple.Create(Tuple.Create("", 1465), Tuple.Create("highlight(", 1465), true)
-            , Tuple.Create(Tuple.Create("", 1475), Tuple.Create<System.Object, System.Int32>(item.id
+            , Tuple.Create(Tuple.Create("", 1475), Tuple.Create<System.Object, System.Int32>(component1.id
             , 1475), false)
             , Tuple.Create(Tuple.Create("", 1484), Tuple.Create(",", 1484), true)
-            , Tuple.Create(Tuple.Create("", 1485), Tuple.Create<System.Object, System.Int32>(i.id
+            , Tuple.Create(Tuple.Create("", 1485), Tuple.Create<System.Object, System.Int32>(component2.id
             , 1485), false)
             , Tuple.Create(Tuple.Create("", 1494), Tuple.Create(")", 1494), true)
             );
@@ -233,7 +233,7 @@ WriteLiteral("</table>\r\n\r\n<script>\r\n    function highlight(a, b) {\r\n    
          // This script is written after the table, so every cell already exists when each line
          // runs. A pair whose components are not shown matches no element, and jQuery then changes
          // nothing.
-         foreach (var item in ar0)
+         foreach (var rel in relations)
         {
             
 
@@ -245,7 +245,7 @@ WriteLiteral("                ");
 WriteLiteral("$(\"#check-");
 
 #line 68 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
-                          Write(item.component1);
+                          Write(rel.component1);
 
             
             #line default
@@ -253,7 +253,7 @@ WriteLiteral("$(\"#check-");
 WriteLiteral("-");
 
 #line 68 "C:\Projects\ea_collaborate_project\EAcollaborate\EAM\matrices\target.cshtml"
-                                                 Write(item.component2);
+                                                 Write(rel.component2);
 
             
             #line default
