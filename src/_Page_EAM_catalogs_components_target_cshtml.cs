@@ -22,7 +22,7 @@ try {
 
 	string cat = Request.QueryString["cat"];
 
-	var root= db.QuerySingle("select * from ea_categories where id=@0", cat);
+	var category= db.QuerySingle("select * from ea_categories where id=@0", cat);
 	
 
 int i = 1;
@@ -32,7 +32,7 @@ WriteLiteral("\r\n");
  WriteLiteral("<h1>");
 
  
-Write(root?.title);
+Write(category?.title);
 
  WriteLiteral("</h1>\r\n");
 
@@ -58,12 +58,12 @@ WriteLiteral(">\r\n    \r\n    <thead>\r\n        <tr>\r\n            <th>N</th>
 
 
 
-	foreach (var m in db.Query("select   input_title from EA_category_inputs where category_id=@0 order by input_order  ", cat))
+	foreach (var input in db.Query("select   input_title from EA_category_inputs where category_id=@0 order by input_order  ", cat))
 	{
  WriteLiteral("                <th>");
 
  
-Write(m.input_title);
+Write(input.input_title);
 
  WriteLiteral("</th>\r\n");
 
@@ -73,7 +73,7 @@ Write(m.input_title);
  WriteLiteral("            <th>الوضع المستقبلي</th>\r\n\r\n        </tr>\r\n\r\n    </thead>\r\n\r" +
 "\n    <tbody>\r\n");
 
-	foreach (var m in db.Query("select EA_components.id,name,code,description,EA_components.status,target,EA_target_status.status as target_status from EA_components inner join EA_target_status on EA_components.target=EA_target_status.id where category_id=@0 and target!=6 ",cat))
+	foreach (var component in db.Query("select EA_components.id,name,code,description,EA_components.status,target,EA_target_status.status as target_status from EA_components inner join EA_target_status on EA_components.target=EA_target_status.id where category_id=@0 and target!=6 ",cat))
 	{
  WriteLiteral("            <tr>\r\n                <th>");
 
@@ -83,36 +83,36 @@ Write(i);
  WriteLiteral("</th>\r\n                <td>");
 
  
-Write(m.code);
+Write(component.code);
 
  WriteLiteral("</td>\r\n                <td>");
 
  
-Write(m.name);
+Write(component.name);
 
  WriteLiteral("</td>\r\n                <td>");
 
  
-Write(m.description);
+Write(component.description);
 
  WriteLiteral("</td>\r\n");
 
 
-		foreach (var inp in db.Query("select EA_components_specs.input_value_target,EA_category_inputs.input_default,EA_category_inputs.input_type from EA_components_specs inner join EA_category_inputs on EA_components_specs.input_id =EA_category_inputs.id  where EA_category_inputs.category_id=@0 and EA_components_specs.component_id=@1  order by EA_category_inputs.input_order  ",cat,m.id))
+		foreach (var inp in db.Query("select EA_components_specs.input_value_target,EA_category_inputs.input_default,EA_category_inputs.input_type from EA_components_specs inner join EA_category_inputs on EA_components_specs.input_id =EA_category_inputs.id  where EA_category_inputs.category_id=@0 and EA_components_specs.component_id=@1  order by EA_category_inputs.input_order  ",cat,component.id))
 		{
 			if (inp.input_type == "assessment")
 			{
 				// A value that matches no option still gets its (empty) cell, so later columns stay under their headers.
 				bool shown = false;
-				foreach(var def in inp.input_default.Replace("\r","").Split('\n'))
+				foreach(var option in inp.input_default.Replace("\r","").Split('\n'))
 				{
-					if(def.Contains(":") && inp.input_value_target==def.Split(':')[1])
+					if(option.Contains(":") && inp.input_value_target==option.Split(':')[1])
 					{
 					 shown = true;
 					 WriteLiteral("                                <td>");
 
 					 
-Write(def.Split(':')[0]);
+Write(option.Split(':')[0]);
 
 					 WriteLiteral("</td>\r\n");
 
@@ -138,7 +138,7 @@ Write(inp.input_value_target);
  WriteLiteral("\r\n                <td>");
 
  
-Write(m.target_status);
+Write(component.target_status);
 
  WriteLiteral("</td>\r\n\r\n\r\n\r\n            </tr>\r\n");
 
@@ -161,12 +161,12 @@ WriteLiteral("></script>\r\n<script>\r\n    $(function () {\r\n        $(\".expo
 "lude: \".noxsl\",\r\n                    name: \"");
 
  
-Write(root?.title);
+Write(category?.title);
 
 WriteLiteral("\",\r\n                    filename: \"");
 
  
-Write(root?.title);
+Write(category?.title);
 
 WriteLiteral(@"_"" + new Date().toISOString().replace(/[\-\:\.]/g, """") + "".xls"",
                     fileext: "".xls"",

@@ -12,9 +12,9 @@ namespace ASP {
 WriteLiteral("\r\n<div class=\"panel1\">\r\n    <div class=\"content\">\r\n        <br />\r\n");
 
       // Group 5 is rendered alone above the first divider, ahead of the current-state heading.
-      var RecordSet = db.Query("select * from ea_groups where id in (5) order by group_order asc ");
+      var groups = db.Query("select * from ea_groups where id in (5) order by group_order asc ");
 
-         foreach (var record in RecordSet)
+         foreach (var group in groups)
         {
 
 WriteLiteral("            <button");
@@ -27,13 +27,13 @@ WriteLiteral(">&nbsp;<i");
 // leaves only "las".
 WriteAttribute("class", Tuple.Create(" class=\"", 311), Tuple.Create("\"", 334)
 , Tuple.Create(Tuple.Create("", 319), Tuple.Create("las", 319), true)
-, Tuple.Create(Tuple.Create(" ", 322), Tuple.Create<System.Object, System.Int32>(record.icon, 323), false)
+, Tuple.Create(Tuple.Create(" ", 322), Tuple.Create<System.Object, System.Int32>(group.icon, 323), false)
 );
 
 WriteLiteral("></i>&nbsp; ");
 
                  // Write HTML-encodes the group name before it is output.
-                 Write(record.group_name);
+                 Write(group.group_name);
 
 WriteLiteral("</button>\r\n");
 
@@ -46,7 +46,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
                      // Only top-level categories (parent=0) of this group are listed, in
                      // list_order. A group with no matching categories still renders its button
                      // with an empty list.
-                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", record.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 WriteLiteral("                        <li><a");
@@ -59,7 +59,7 @@ WriteLiteral(" href=\"#\"");
 // link, so the prefix and suffix must match the script exactly.
 WriteAttribute("id", Tuple.Create(" id=\"", 663), Tuple.Create("\"", 693)
 , Tuple.Create(Tuple.Create("", 668), Tuple.Create("mainlink-", 668), true)
-, Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(category.id
               , 677), false)
 , Tuple.Create(Tuple.Create("", 684), Tuple.Create("-baseline", 684), true)
 );
@@ -70,7 +70,7 @@ WriteLiteral(" class=\"main-link\"");
 // view.
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 712), Tuple.Create("\"", 753)
 , Tuple.Create(Tuple.Create("", 722), Tuple.Create("getComponents_baseline(", 722), true)
-                                                                                                                   , Tuple.Create(Tuple.Create("", 745), Tuple.Create<System.Object, System.Int32>(item.id
+                                                                                                                   , Tuple.Create(Tuple.Create("", 745), Tuple.Create<System.Object, System.Int32>(category.id
                                                                                                                             , 745), false)
 , Tuple.Create(Tuple.Create("", 752), Tuple.Create(")", 752), true)
 );
@@ -79,7 +79,7 @@ WriteLiteral(">- ");
 
                                                                                                                                      // The title is HTML-encoded. title_en is selected
                                                                                                                                      // but not rendered here.
-                                                                                                                                     Write(item.title);
+                                                                                                                                     Write(category.title);
 
 WriteLiteral("</a></li>\r\n");
 
@@ -96,9 +96,9 @@ WriteLiteral(" style=\"text-align:center;width:100%;color:#d9efff;\"");
 WriteLiteral(">الوضع الحالي</h2>\r\n\r\n");
 
         // Current-state section. It uses the same groups and ordering as the target section below.
-        RecordSet = db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ");
+        groups = db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ");
 
-        foreach (var record in RecordSet)
+        foreach (var group in groups)
         {
 
 WriteLiteral("            <button");
@@ -109,12 +109,12 @@ WriteLiteral(">&nbsp;<i");
 
 WriteAttribute("class", Tuple.Create(" class=\"", 1134), Tuple.Create("\"", 1157)
 , Tuple.Create(Tuple.Create("", 1142), Tuple.Create("las", 1142), true)
-, Tuple.Create(Tuple.Create(" ", 1145), Tuple.Create<System.Object, System.Int32>(record.icon, 1146), false)
+, Tuple.Create(Tuple.Create(" ", 1145), Tuple.Create<System.Object, System.Int32>(group.icon, 1146), false)
 );
 
 WriteLiteral("></i>&nbsp; ");
 
-                 Write(record.group_name);
+                 Write(group.group_name);
 
 WriteLiteral("</button>\r\n");
 
@@ -124,7 +124,7 @@ WriteLiteral(" class=\"accordion_panel\"");
 
 WriteLiteral(">\r\n                <ul>\r\n");
 
-                    foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", record.id))
+                    foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 WriteLiteral("                        <li><a");
@@ -133,7 +133,7 @@ WriteLiteral(" href=\"#\"");
 
 WriteAttribute("id", Tuple.Create(" id=\"", 1486), Tuple.Create("\"", 1516)
 , Tuple.Create(Tuple.Create("", 1491), Tuple.Create("mainlink-", 1491), true)
-, Tuple.Create(Tuple.Create("", 1500), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 1500), Tuple.Create<System.Object, System.Int32>(category.id
               , 1500), false)
 , Tuple.Create(Tuple.Create("", 1507), Tuple.Create("-baseline", 1507), true)
 );
@@ -142,14 +142,14 @@ WriteLiteral(" class=\"main-link\"");
 
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 1535), Tuple.Create("\"", 1576)
 , Tuple.Create(Tuple.Create("", 1545), Tuple.Create("getComponents_baseline(", 1545), true)
-                                                                                                                   , Tuple.Create(Tuple.Create("", 1568), Tuple.Create<System.Object, System.Int32>(item.id
+                                                                                                                   , Tuple.Create(Tuple.Create("", 1568), Tuple.Create<System.Object, System.Int32>(category.id
                                                                                                                             , 1568), false)
 , Tuple.Create(Tuple.Create("", 1575), Tuple.Create(")", 1575), true)
 );
 
 WriteLiteral(">- ");
 
-                                                                                                                                     Write(item.title);
+                                                                                                                                     Write(category.title);
 
 WriteLiteral("</a></li>\r\n");
 
@@ -165,11 +165,11 @@ WriteLiteral(" style=\"text-align: center; width: 100%; color: #d9efff;\"");
 
 WriteLiteral(">الوضع المستهدف</h2>\r\n\r\n");
 
-        // The same groups are queried again rather than reusing RecordSet, because the earlier
+        // The same groups are queried again rather than reusing groups, because the earlier
         // loop has already consumed that result.
-        RecordSet = db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ");
+        groups = db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ");
 
-        foreach (var record in RecordSet)
+        foreach (var group in groups)
         {
 
 WriteLiteral("            <button");
@@ -180,12 +180,12 @@ WriteLiteral(">&nbsp;<i");
 
 WriteAttribute("class", Tuple.Create(" class=\"", 1978), Tuple.Create("\"", 2001)
 , Tuple.Create(Tuple.Create("", 1986), Tuple.Create("las", 1986), true)
-, Tuple.Create(Tuple.Create(" ", 1989), Tuple.Create<System.Object, System.Int32>(record.icon, 1990), false)
+, Tuple.Create(Tuple.Create(" ", 1989), Tuple.Create<System.Object, System.Int32>(group.icon, 1990), false)
 );
 
 WriteLiteral("></i>&nbsp; ");
 
-                 Write(record.group_name);
+                 Write(group.group_name);
 
 WriteLiteral("</button>\r\n");
 
@@ -195,7 +195,7 @@ WriteLiteral(" class=\"accordion_panel\"");
 
 WriteLiteral(">\r\n                <ul>\r\n");
 
-                    foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", record.id))
+                    foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 WriteLiteral("                        <li><a");
@@ -207,7 +207,7 @@ WriteLiteral(" href=\"#\"");
 // exact pattern.
 WriteAttribute("id", Tuple.Create(" id=\"", 2330), Tuple.Create("\"", 2358)
 , Tuple.Create(Tuple.Create("", 2335), Tuple.Create("mainlink-", 2335), true)
-, Tuple.Create(Tuple.Create("", 2344), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 2344), Tuple.Create<System.Object, System.Int32>(category.id
               , 2344), false)
 , Tuple.Create(Tuple.Create("", 2351), Tuple.Create("-target", 2351), true)
 );
@@ -216,14 +216,14 @@ WriteLiteral(" class=\"main-link\"");
 
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 2377), Tuple.Create("\"", 2416)
 , Tuple.Create(Tuple.Create("", 2387), Tuple.Create("getComponents_target(", 2387), true)
-                                                                                                                , Tuple.Create(Tuple.Create("", 2408), Tuple.Create<System.Object, System.Int32>(item.id
+                                                                                                                , Tuple.Create(Tuple.Create("", 2408), Tuple.Create<System.Object, System.Int32>(category.id
                                                                                                                          , 2408), false)
 , Tuple.Create(Tuple.Create("", 2415), Tuple.Create(")", 2415), true)
 );
 
 WriteLiteral(">- ");
 
-                                                                                                                                  Write(item.title);
+                                                                                                                                  Write(category.title);
 
 WriteLiteral("</a></li>\r\n");
 
@@ -236,9 +236,9 @@ WriteLiteral("                </ul>\r\n            </div>\r\n");
 WriteLiteral("        <hr />\r\n\r\n");
 
         // Group 6 is rendered alone after the target section.
-        RecordSet = db.Query("select * from ea_groups where id in (6) order by group_order asc ");
+        groups = db.Query("select * from ea_groups where id in (6) order by group_order asc ");
 
-        foreach (var record in RecordSet)
+        foreach (var group in groups)
         {
 
 WriteLiteral("            <button");
@@ -249,12 +249,12 @@ WriteLiteral(">&nbsp;<i");
 
 WriteAttribute("class", Tuple.Create(" class=\"", 2706), Tuple.Create("\"", 2729)
 , Tuple.Create(Tuple.Create("", 2714), Tuple.Create("las", 2714), true)
-, Tuple.Create(Tuple.Create(" ", 2717), Tuple.Create<System.Object, System.Int32>(record.icon, 2718), false)
+, Tuple.Create(Tuple.Create(" ", 2717), Tuple.Create<System.Object, System.Int32>(group.icon, 2718), false)
 );
 
 WriteLiteral("></i>&nbsp; ");
 
-                 Write(record.group_name);
+                 Write(group.group_name);
 
 WriteLiteral("</button>\r\n");
 
@@ -264,7 +264,7 @@ WriteLiteral(" class=\"accordion_panel\"");
 
 WriteLiteral(">\r\n                <ul>\r\n");
 
-                    foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", record.id))
+                    foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 WriteLiteral("                        <li><a");
@@ -273,7 +273,7 @@ WriteLiteral(" href=\"#\"");
 
 WriteAttribute("id", Tuple.Create(" id=\"", 3058), Tuple.Create("\"", 3086)
 , Tuple.Create(Tuple.Create("", 3063), Tuple.Create("mainlink-", 3063), true)
-, Tuple.Create(Tuple.Create("", 3072), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 3072), Tuple.Create<System.Object, System.Int32>(category.id
               , 3072), false)
 , Tuple.Create(Tuple.Create("", 3079), Tuple.Create("-target", 3079), true)
 );
@@ -284,14 +284,14 @@ WriteLiteral(" class=\"main-link\"");
 // also requires swapping the id suffix above, or the highlight will not find its link.
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 3105), Tuple.Create("\"", 3144)
 , Tuple.Create(Tuple.Create("", 3115), Tuple.Create("getComponents_target(", 3115), true)
-                                                                                                                           , Tuple.Create(Tuple.Create("", 3136), Tuple.Create<System.Object, System.Int32>(item.id
+                                                                                                                           , Tuple.Create(Tuple.Create("", 3136), Tuple.Create<System.Object, System.Int32>(category.id
                                                                                                                                     , 3136), false)
 , Tuple.Create(Tuple.Create("", 3143), Tuple.Create(")", 3143), true)
 );
 
 WriteLiteral(">- ");
 
-                                                                                                                                             Write(item.title);
+                                                                                                                                             Write(category.title);
 
 WriteLiteral("</a></li>\r\n");
 

@@ -25,7 +25,7 @@ namespace ASP {
         public override void Execute() {
 var db=Database.Open("EA");
 try {
- string cat = Request.QueryString["cat"];  var selectedRowCat = db.QuerySingle("select * from ea_categories where id=@0", cat); 
+ string cat = Request.QueryString["cat"];  var category = db.QuerySingle("select * from ea_categories where id=@0", cat); 
 WriteLiteral("\r\n<h1");
 
 WriteLiteral(" style=\"width:100%;\"");
@@ -35,7 +35,7 @@ WriteLiteral(">");
 #line 6 "EAM/reports/components_target.cshtml"
 // QuerySingle returns null when no category matches the cat query value, including when cat is
 // absent; the heading is then empty.
-Write(selectedRowCat?.title);
+Write(category?.title);
 
 #line default
 #line hidden

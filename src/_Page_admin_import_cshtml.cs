@@ -8,7 +8,7 @@ namespace ASP {
     
     
     /// <summary>
-    /// Razor page that imports CSV rows as products of the selected category, then renders the
+    /// Razor page that imports CSV rows as components of the selected category, then renders the
     /// category picker and the upload form.
     /// </summary>
     public class _Page_admin_import_cshtml : System.Web.WebPages.WebPage {

@@ -57,7 +57,7 @@ category=int.Parse(Request.QueryString["cat"]);
 }
 
 // Loaded for this category. When the id matches no row, the result is null.
-var categories=db.QuerySingle("select * from EA_categories where id=@0 ",category);
+var category_row=db.QuerySingle("select * from EA_categories where id=@0 ",category);
 
 // The delete check must come before the generic IsPost branch, because a delete post carries no
 // field values and would otherwise fall through into the insert. Redirecting afterwards ends the
@@ -94,13 +94,13 @@ var input_order=1;
 if(!Request.QueryString["edit"].IsEmpty()){
 // QuerySingle yields null for an unknown id, so the reads below would throw rather than show an
 // empty form.
-var data=db.QuerySingle("select * from EA_category_inputs where id=@0",Request.QueryString["edit"] );	
-input_title=data.input_title;
-input_type=data.input_type;
-input_default=data.input_default;
+var input=db.QuerySingle("select * from EA_category_inputs where id=@0",Request.QueryString["edit"] );	
+input_title=input.input_title;
+input_type=input.input_type;
+input_default=input.input_default;
 // input_order was inferred as int from the literal 1, so the column value must convert to int
 // here.
-input_order=data.input_order;
+input_order=input.input_order;
 
 }
 
@@ -116,12 +116,12 @@ WriteLiteral(" onchange=\"this.form.submit()\"");
 
 WriteLiteral(">\r\n");
 
-foreach(var x in db.Query("select * from ea_categories")){
+foreach(var cat in db.Query("select * from ea_categories")){
 
 WriteLiteral("                <option");
 
 WriteAttribute("value", Tuple.Create(" value=\"", 2106), Tuple.Create("\"", 2121)
-, Tuple.Create(Tuple.Create("", 2114), Tuple.Create<System.Object, System.Int32>(x.id
+, Tuple.Create(Tuple.Create("", 2114), Tuple.Create<System.Object, System.Int32>(cat.id
 , 2114), false)
 );
 
@@ -129,7 +129,7 @@ WriteLiteral(" ");
 
 // Both sides are dynamic, and category is an int only after parsing. Before that, the min(id)
 // result's type decides whether the comparison holds and "selected" is written.
-if(x.id==category){
+if(cat.id==category){
 
 WriteLiteral(" ");
 
@@ -139,7 +139,7 @@ WriteLiteral("selected");
 
 WriteLiteral(">");
 
-Write(x.title);
+Write(cat.title);
 
 WriteLiteral("</option>\r\n");
 
@@ -281,7 +281,7 @@ WriteLiteral(">\r\n    <tr>\r\n        <th>input title</th>\r\n        <th>input
   
 // The rows are listed in input_order. Rows with equal order keep whatever sequence the database
 // returns.
-foreach(var x in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order  ",category)){
+foreach(var input in db.Query("select * from EA_category_inputs where category_id=@0 order by input_order  ",category)){
     
 
             
@@ -291,7 +291,7 @@ WriteLiteral("        <tr>\r\n            <td>");
 
             
             #line 26 "admin\index.cshtml"
-           Write(x.input_title);
+           Write(input.input_title);
 
             
             #line default
@@ -300,7 +300,7 @@ WriteLiteral("</td>\r\n            <td>");
 
             
             #line 27 "admin\index.cshtml"
-           Write(x.input_type);
+           Write(input.input_type);
 
             
             #line default
@@ -309,7 +309,7 @@ WriteLiteral("</td>\r\n            <td>");
 
             
             #line 28 "admin\index.cshtml"
-           Write(x.input_default);
+           Write(input.input_default);
 
             
             #line default
@@ -318,7 +318,7 @@ WriteLiteral("</td>\r\n            <td>");
 
             
             #line 29 "admin\index.cshtml"
-           Write(x.input_order);
+           Write(input.input_order);
 
             
             #line default
@@ -339,7 +339,7 @@ WriteAttribute("href", Tuple.Create(" href=\"", 4848), Tuple.Create("\"", 4889)
 , Tuple.Create(Tuple.Create("", 4874), Tuple.Create("&edit=", 4874), true)
             
             #line 31 "admin\index.cshtml"
-                                                             , Tuple.Create(Tuple.Create("", 4880), Tuple.Create<System.Object, System.Int32>(x.id
+                                                             , Tuple.Create(Tuple.Create("", 4880), Tuple.Create<System.Object, System.Int32>(input.id
 , 4880), false)
 
 #line default
@@ -378,7 +378,7 @@ WriteLiteral(" name=\"del\"");
 WriteAttribute("value", Tuple.Create(" value=\"", 4975), Tuple.Create("\"", 4989)
             
             #line 32 "admin\index.cshtml"
-                                                             , Tuple.Create(Tuple.Create("", 4980), Tuple.Create<System.Object, System.Int32>(x.id
+                                                             , Tuple.Create(Tuple.Create("", 4980), Tuple.Create<System.Object, System.Int32>(input.id
 , 4980), false)
 
 #line default

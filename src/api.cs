@@ -132,16 +132,16 @@ namespace ASP
 					int exist = 0;
 					string relationtype="0";
 					
-					foreach(var reli in exist_relation)
+					foreach(var relation in exist_relation)
 					{
 						if (
-							(""+reli.r_id1==""+row.id && ""+reli.r_id2==""+col.id)
+							(""+relation.r_id1==""+row.id && ""+relation.r_id2==""+col.id)
 							||
-							(""+reli.r_id2==""+row.id && ""+reli.r_id1==""+col.id)
+							(""+relation.r_id2==""+row.id && ""+relation.r_id1==""+col.id)
 						)
 						{
 							exist=1;
-							relationtype=""+reli.relation_type;
+							relationtype=""+relation.relation_type;
 							break;
 						}
 					}
