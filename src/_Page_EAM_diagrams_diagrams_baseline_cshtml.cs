@@ -1,12 +1,4 @@
-using System;
-using System.Web;
-using System.Web.Helpers;
-using System.Web.Security;
-using System.Web.UI;
-using System.Web.WebPages;
-using System.Web.WebPages.Html;
 using System.Web.Routing;
-using WebMatrix.Data;
 
 namespace ASP {
     #line 1 "EAM/diagrams/diagrams_baseline.cshtml"

@@ -8,7 +8,6 @@ namespace ASP
 	using System.Web.WebPages;
 	using System.Web.WebPages.Html;
 	using System.Linq;
-	using WebMatrix.Data;
 	
 	#line 7 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
 	using WebMatrix.Data;

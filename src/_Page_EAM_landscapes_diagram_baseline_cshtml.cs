@@ -3,9 +3,6 @@
 namespace ASP
 {
     #line hidden
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
     using System.Web;
     using System.Web.Helpers;
     using System.Web.UI;

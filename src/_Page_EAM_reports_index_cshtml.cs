@@ -7,7 +7,6 @@ namespace ASP
     using System.Linq;
     using System.Web;
     using System.Web.Helpers;
-    using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
