@@ -27,12 +27,12 @@ namespace ASP {
             int id = 0;
             if (IsPost) {
                 if (!Request.Form["diagram"].IsEmpty()) {
-                    string[] defaultdatas = new string[] {
+                    string[] default_data = new string[] {
                             "",
                             "[]",
                             "[{\"id\":\"u1\",\"x\":0,\"y\":0,\"text\":\"main\",\"type\":\"card\",\"width\":140,\"height\":90,\"headerColor\":\"#FF9800\",\"fixed\":false,\"editable\":true,\"stroke\":\"#FF9800\"}]",
                             "[{\"id\":\"u1\",\"x\":0,\"y\":0,\"text\":\"main\",\"type\":\"topic\",\"lineHeight\":14,\"fontSize\":14,\"fill\":\"#fff\",\"fontColor\":\"rgba(0,0,0,0.70)\",\"textAlign\":\"center\",\"fontStyle\":\"normal\",\"textVerticalAlign\":\"center\",\"strokeWidth\":1,\"stroke\":\"#FF9800\",\"height\":30,\"width\":140,\"fixed\":false,\"editable\":true,\"headerColor\":\"#FF9800\"}]"};
-                    db.Execute("insert into EA_diagrams_custom (title,group_id,diagram_data) values (@0,@1,@2)", Request.Form["diagram"], Request.QueryString["cat"], defaultdatas[int.Parse(Request.QueryString["cat"])]);
+                    db.Execute("insert into EA_diagrams_custom (title,group_id,diagram_data) values (@0,@1,@2)", Request.Form["diagram"], Request.QueryString["cat"], default_data[int.Parse(Request.QueryString["cat"])]);
                     id = int.Parse(db.GetLastInsertId().ToString());
                 }
                 if (!Request.Form["delete_diagram"].IsEmpty()) {

@@ -89,7 +89,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
 
 #line 17 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 #line default
@@ -100,7 +100,7 @@ WriteLiteral(" href=\"#\"");
 
 WriteAttribute("id", Tuple.Create(" id=\"", 663), Tuple.Create("\"", 693)
 , Tuple.Create(Tuple.Create("", 668), Tuple.Create("mainlink-", 668), true)
-, Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 677), Tuple.Create<System.Object, System.Int32>(category.id
 , 677), false)
 , Tuple.Create(Tuple.Create("", 684), Tuple.Create("-baseline", 684), true)
 );
@@ -109,7 +109,7 @@ WriteLiteral(" class=\"main-link\"");
 
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 712), Tuple.Create("\"", 751)
 , Tuple.Create(Tuple.Create("", 722), Tuple.Create("getDiagrams_baseline(", 722), true)
-, Tuple.Create(Tuple.Create("", 743), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 743), Tuple.Create<System.Object, System.Int32>(category.id
 , 743), false)
 , Tuple.Create(Tuple.Create("", 750), Tuple.Create(")", 750), true)
 );
@@ -119,7 +119,7 @@ WriteLiteral(">- ");
 
 
 #line 18 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                                                                                                                                                                                                                                                                Write(item.title);
+                                                                                                                                                                                                                                                                Write(category.title);
 
 #line default
 #line hidden
@@ -186,7 +186,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
 
 #line 30 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 #line default
@@ -197,7 +197,7 @@ WriteLiteral(" href=\"#\"");
 
 WriteAttribute("id", Tuple.Create(" id=\"", 1484), Tuple.Create("\"", 1514)
 , Tuple.Create(Tuple.Create("", 1489), Tuple.Create("mainlink-", 1489), true)
-, Tuple.Create(Tuple.Create("", 1498), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 1498), Tuple.Create<System.Object, System.Int32>(category.id
 , 1498), false)
 , Tuple.Create(Tuple.Create("", 1505), Tuple.Create("-baseline", 1505), true)
 );
@@ -206,7 +206,7 @@ WriteLiteral(" class=\"main-link\"");
 
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 1533), Tuple.Create("\"", 1572)
 , Tuple.Create(Tuple.Create("", 1543), Tuple.Create("getDiagrams_baseline(", 1543), true)
-, Tuple.Create(Tuple.Create("", 1564), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 1564), Tuple.Create<System.Object, System.Int32>(category.id
 , 1564), false)
 , Tuple.Create(Tuple.Create("", 1571), Tuple.Create(")", 1571), true)
 );
@@ -216,7 +216,7 @@ WriteLiteral(">- ");
 
 
 #line 31 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                                                                                                                                                                                                                                                                Write(item.title);
+                                                                                                                                                                                                                                                                Write(category.title);
 
 #line default
 #line hidden
@@ -283,7 +283,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
 
 #line 43 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 #line default
@@ -294,7 +294,7 @@ WriteLiteral(" href=\"#\"");
 
 WriteAttribute("id", Tuple.Create(" id=\"", 2326), Tuple.Create("\"", 2354)
 , Tuple.Create(Tuple.Create("", 2331), Tuple.Create("mainlink-", 2331), true)
-, Tuple.Create(Tuple.Create("", 2340), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 2340), Tuple.Create<System.Object, System.Int32>(category.id
 , 2340), false)
 , Tuple.Create(Tuple.Create("", 2347), Tuple.Create("-target", 2347), true)
 );
@@ -303,7 +303,7 @@ WriteLiteral(" class=\"main-link\"");
 
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 2373), Tuple.Create("\"", 2410)
 , Tuple.Create(Tuple.Create("", 2383), Tuple.Create("getDiagrams_target(", 2383), true)
-, Tuple.Create(Tuple.Create("", 2402), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 2402), Tuple.Create<System.Object, System.Int32>(category.id
 , 2402), false)
 , Tuple.Create(Tuple.Create("", 2409), Tuple.Create(")", 2409), true)
 );
@@ -313,7 +313,7 @@ WriteLiteral(">- ");
 
 
 #line 44 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                                                                                                                                                                                                                                                                Write(item.title);
+                                                                                                                                                                                                                                                                Write(category.title);
 
 #line default
 #line hidden
@@ -376,7 +376,7 @@ WriteLiteral(">\r\n                <ul>\r\n");
 
 
 #line 55 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                     foreach (var item in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
+                     foreach (var category in db.Query("select id,title,title_en from ea_categories where menu=@0 and parent=0  order by list_order asc", group.id))
                     {
 
 #line default
@@ -387,7 +387,7 @@ WriteLiteral(" href=\"#\"");
 
 WriteAttribute("id", Tuple.Create(" id=\"", 3052), Tuple.Create("\"", 3080)
 , Tuple.Create(Tuple.Create("", 3057), Tuple.Create("mainlink-", 3057), true)
-, Tuple.Create(Tuple.Create("", 3066), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 3066), Tuple.Create<System.Object, System.Int32>(category.id
 , 3066), false)
 , Tuple.Create(Tuple.Create("", 3073), Tuple.Create("-target", 3073), true)
 );
@@ -396,7 +396,7 @@ WriteLiteral(" class=\"main-link\"");
 
 WriteAttribute("onclick", Tuple.Create(" onclick=\"", 3099), Tuple.Create("\"", 3136)
 , Tuple.Create(Tuple.Create("", 3109), Tuple.Create("getDiagrams_target(", 3109), true)
-, Tuple.Create(Tuple.Create("", 3128), Tuple.Create<System.Object, System.Int32>(item.id
+, Tuple.Create(Tuple.Create("", 3128), Tuple.Create<System.Object, System.Int32>(category.id
 , 3128), false)
 , Tuple.Create(Tuple.Create("", 3135), Tuple.Create(")", 3135), true)
 );
@@ -406,7 +406,7 @@ WriteLiteral(">- ");
 
 
 #line 56 "C:\Codes\UPDATES3-EA\EA\EAM\Views\diagrams\index.cshtml"
-                                                                                                                                                                                                                                                                Write(item.title);
+                                                                                                                                                                                                                                                                Write(category.title);
 
 #line default
 #line hidden
