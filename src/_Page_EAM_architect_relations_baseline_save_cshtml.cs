@@ -12,7 +12,7 @@ namespace ASP
     using WebMatrix.Data;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    [System.Web.WebPages.PageVirtualPathAttribute("~/EAM-architect/_relations_baseline_save.cshtml")]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/EAM/architect/relations_baseline_save.cshtml")]
     public class _Page_EAM_architect_relations_baseline_save_cshtml : System.Web.WebPages.WebPage
     {
         public _Page_EAM_architect_relations_baseline_save_cshtml()

@@ -165,7 +165,7 @@ WriteLiteral(" style=\"text-align: center; width: 100%; color: #d9efff;\"");
 
 WriteLiteral(">الوضع المستهدف</h2>\r\n\r\n");
 
-        // The same groups are queried again rather than reusing groups, because the earlier
+        // The same groups are queried again rather than reusing the first result, because the earlier
         // loop has already consumed that result.
         groups = db.Query("select * from ea_groups where id in (1,2,3,4) order by group_order asc ");
 
